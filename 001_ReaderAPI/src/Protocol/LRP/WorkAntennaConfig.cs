@@ -1,0 +1,109 @@
+using System;
+
+namespace ReaderAPI.Protocol.LRP
+{
+    /// <summary>
+    /// 设置工作天线的命令类
+    /// </summary>
+    public class WorkAntennaConfig : BaseMessage
+    {
+        public WorkAntennaConfig()
+        {
+            // Without an argument the antenna byte is 0.
+            this.msgBody = new byte[1];
+        }
+        /// <summary>
+        /// 设置工作天线命令类的构造函数， 用于构造工作天线设置命令数据包
+        /// </summary>
+        /// <param name="antenna">工作天线号.</param>
+        public WorkAntennaConfig(Byte antenna)
+        {
+            this.msgBody = new byte[] { antenna };
+        }
+
+        /// <summary>
+        /// 获得或设置设置工作天线命令状态
+        /// </summary>
+        public override MsgStatusCode StatusCode
+        {
+            // Null received data means no reply arrived, which is reported as a timeout.
+            get
+            {
+                //若报文内容为空， 则报文超时
+                if (this.rxData == null)
+                {
+                    return MsgStatusCode.Timeout;
+                }
+
+                // Only a first data byte of 0x10 counts as success; any other value is a failure.
+                if (this.ReceivedMessage.ConfigResult == 0x10)
+                {
+                    statusCode = MsgStatusCode.Success;
+                }
+                else
+                {
+                    statusCode = MsgStatusCode.Failed;
+                }
+
+                return statusCode;
+            }
+
+            set
+            {
+                statusCode = value;
+            }
+        }
+
+        /// <summary>
+        /// 获得从读写器接收到的数据，
+        /// </summary>
+        public ReceivedInfo ReceivedMessage
+        {
+            get
+            {
+                // Null when there is no reply or the reply carries no data bytes.
+                Byte[] receivedDataField = Decode.getRxMessageData(this.rxData);
+
+                if (receivedDataField == null)
+                {
+                    return null;
+                }
+
+                return new ReceivedInfo(receivedDataField);
+            }
+        }
+
+        /// <summary>
+        /// 设置工作天线命令的应答类
+        /// </summary>
+        public class ReceivedInfo : ReaderAPI.Core.ReceivedInfo
+        {
+            /// <summary>
+            /// 应答类的构造函数， 用于构造应答数据包
+            /// </summary>
+            /// <param name="buff">数据体数据</param>
+            public ReceivedInfo(Byte[] buff)
+                : base(buff)
+            {
+            }
+
+            /// <summary>
+            /// 获取应答数据的指示结果
+            /// </summary>
+            public Byte ConfigResult
+            {
+                get
+                {
+                    Byte result = 0;
+                    // An empty data field reads as 0, which StatusCode treats as failure.
+                    if (this.buff.Length >= 1)
+                    {
+                        result = this.buff[0];
+                    }
+
+                    return result;
+                }
+            }
+        }
+    }
+}
