@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ReaderAPI.Core;
 using ReaderAPI.EntityClass;
-using ReaderAPI.Util;
 using System.Threading;
 
 namespace ReaderAPI.Protocol.TORRARIO
