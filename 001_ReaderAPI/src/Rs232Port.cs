@@ -9,6 +9,7 @@ namespace ReaderAPI
     /// <summary>
     /// 串口. ConnStr is "port,baud", for example "COM3,115200" or "/dev/ttyUSB0,115200". Ports of
     /// the same name share one open line, and each of them receives every byte read from it.
+    /// The transport members are virtual so that a line can be carried another way.
     /// </summary>
     public class Rs232Port : Core.IPort
     {
@@ -27,7 +28,7 @@ namespace ReaderAPI
             get { return line != null; }
         }
 
-        public void Open()
+        public virtual void Open()
         {
             string[] portBaud = (ConnStr ?? "").Split(',');
             if (portBaud.Length != 2)
@@ -38,7 +39,7 @@ namespace ReaderAPI
             line = SerialLine.Attach(portBaud[0], int.Parse(portBaud[1]), this);
         }
 
-        public void Close()
+        public virtual void Close()
         {
             SerialLine attached = line;
             line = null;
@@ -49,12 +50,12 @@ namespace ReaderAPI
             }
         }
 
-        public bool Send(byte[] data)
+        public virtual bool Send(byte[] data)
         {
             return line != null && line.Write(data);
         }
 
-        public byte[] Receive()
+        public virtual byte[] Receive()
         {
             byte[] data;
             return received.TryTake(out data, Timeout.Infinite) ? data : null;

@@ -704,7 +704,7 @@ namespace ReaderAPI.Protocol.LRP
 
                 // The mode is read on every pass, so a change to inventoryParam during a scan
                 // takes effect on the next antenna.
-                if (inventoryParam.inventoryMode == InventoryMode.NormalInventoryMode)
+                if (inventoryParam.inventoryMode == InventoryMode.RealTimeInventoryMode)
                 {
                     int count = 0;
 
@@ -1102,7 +1102,8 @@ namespace ReaderAPI.Protocol.LRP
         {
             if (reader.CommPort is Rs485Port && msg is MessageFrame)
             {
-                byte address = ((Rs485Port)reader.CommPort).Address;
+                // Compared as Send stamps it: an address of 0 is raised to 1.
+                byte address = Convert.ToByte(((Rs485Port)reader.CommPort).Address < 1 ? 1 : ((Rs485Port)reader.CommPort).Address);
                 byte msgAdd = ((MessageFrame)msg).address;
                 // 0xFF is accepted from any reader. Any other address on an RS-485 link must match
                 // this port's address, otherwise the frame is dropped before any handling.
