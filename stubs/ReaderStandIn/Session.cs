@@ -29,17 +29,16 @@ namespace ReaderStandIn
         }
 
         /// <summary>
-        /// A session of the named protocol.
+        /// A session of the named protocol: the class named after it, LRP's being LrpSession.
         /// </summary>
         public static Session Create(string protocol, Device device, Action<byte[]> write)
         {
-            switch (protocol.ToUpperInvariant())
+            Type type = Type.GetType("ReaderStandIn." + protocol.Substring(0, 1).ToUpperInvariant() + protocol.Substring(1).ToLowerInvariant() + "Session");
+            if (type == null)
             {
-                case "LRP":
-                    return new LrpSession(device, write);
-                default:
-                    throw new ArgumentException("unknown protocol: " + protocol);
+                throw new ArgumentException("unknown protocol: " + protocol);
             }
+            return (Session)Activator.CreateInstance(type, device, write);
         }
 
         public abstract void Receive(byte[] data);
