@@ -129,6 +129,11 @@ namespace ReaderAPI.Protocol.VALLEZO
             return this.GetType().ToString();
         }
 
+        public virtual string ToXml()
+        {
+            return "";
+        }
+
         #region IMessageNotification 成员
 
         /// <summary>

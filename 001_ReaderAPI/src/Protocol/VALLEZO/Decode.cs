@@ -41,8 +41,8 @@ namespace ReaderAPI.Protocol.VALLEZO
         public IMessageNotification ParseMessageNotification(byte[] recvMsg)
         {
             IMessageNotification notification = null;
-            // The code comes from bytes 5–6, and codes missing from MessageType.msgType give null.
-            // Type.GetType is told to throw, so every mapped name must match a class in this
+            // The code comes from getRxMessageID, and codes missing from MessageType.msgType give
+            // null. Type.GetType is told to throw, so every mapped name must match a class in this
             // namespace.
             uint MsgType = getRxMessageID(recvMsg);
 
@@ -93,17 +93,20 @@ namespace ReaderAPI.Protocol.VALLEZO
             List<byte> tmp1 = new List<byte>();
             foreach (Byte data in recvbytes)
             {
+                // A 0x55 ends the run before it: a checked frame is kept, and a 0x55 inside a
+                // frame is data until the run holds the frame's length field plus 5 bytes.
                 if (data == 0x55 && tmp1.Count > 0)
                 {
-                    if (tmp1[0] != 0xA0)
+                    if (tmp1[0] != 0x55)
                     {
                         tmp1.Clear();
                     }
                     else if (checkData(tmp1.ToArray()))
                     {
                         msgAry.Add(tmp1.ToArray());
+                        tmp1.Clear();
                     }
-                    else if (tmp1.Count <= 1 || tmp1[1] + 2 <= tmp1.Count)
+                    else if (tmp1.Count <= 1 || tmp1.Count > 2 && (tmp1[1] << 8) + tmp1[2] + 5 <= tmp1.Count)
                     {
                         tmp1.Clear();
                     }
@@ -187,8 +190,10 @@ namespace ReaderAPI.Protocol.VALLEZO
             uint id = 0;
             if (msg != null && msg.Length >= 7)
             {
-                // Big-endian code at bytes 5–6. Null input or a frame under 7 bytes gives 0.
-                id = ((uint)msg[5] << 8) + msg[6];
+                // Big-endian code at bytes 5–6. A 7-byte frame is a GreetMessage reply, which has
+                // no type and version, so its code is at bytes 3–4. Null input or a frame under 7
+                // bytes gives 0.
+                id = msg.Length == 7 ? ((uint)msg[3] << 8) + msg[4] : ((uint)msg[5] << 8) + msg[6];
             }
             return id;
 
