@@ -91,14 +91,14 @@ namespace ReaderAPI.Protocol.ZALTAZO
             set
             {
                 rxData = value;
-                // Only valid frames whose message ID equals this message's type are parsed; any
-                // other frame leaves the parsed fields unchanged, even though rxData is still
-                // kept.
+                // Only valid frames of this message's type are parsed; any other frame leaves
+                // the parsed fields unchanged, even though rxData is still kept. On RS485 the
+                // message ID carries the address in its low byte, below the type.
                 if (Common.Validate(value))
                 {
                     this.IsRS485 = Common.IsRS485(value);
 
-                    if (Common.GetMessageID(value) == msgType)
+                    if ((this.IsRS485 ? Common.GetMessageID(value) >> 8 : Common.GetMessageID(value)) == msgType)
                     {
                         if (this.IsRS485)
                         {

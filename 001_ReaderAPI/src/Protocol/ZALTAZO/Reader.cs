@@ -420,7 +420,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
         {
             bool result = true;
             errStr = "";
-            IpParameter par = new IpParameter();
+            EntityClass.IpParameter par = new EntityClass.IpParameter();
             par.IP = ipParam.IP;
             par.Subnet = ipParam.Subnet;
             par.Gateway = ipParam.Gateway;
@@ -571,7 +571,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
             MsgIpParamQuery msgQuery = new MsgIpParamQuery();
             if (Send(msgQuery))
             {
-                IpParameter par = msgQuery.ReceivedMessage.IpParam;
+                EntityClass.IpParameter par = msgQuery.ReceivedMessage.IpParam;
               
                 rtInfo.IP = par.IP;
                 rtInfo.Subnet = par.Subnet;
@@ -641,6 +641,24 @@ namespace ReaderAPI.Protocol.ZALTAZO
             // is returned to the caller as is.
             errStr = "不支持的指令";
             return false;
+        }
+
+        /// <summary>
+        /// Not supported on this protocol, as SetReaderAddress.
+        /// </summary>
+        public bool SwitchModuleGroup(byte group, out string errStr)
+        {
+            errStr = "不支持的指令";
+            return false;
+        }
+
+        /// <summary>
+        /// Not supported on this protocol; -1 is no group number.
+        /// </summary>
+        public int GetModuleGroup(out string errStr)
+        {
+            errStr = "不支持的指令";
+            return -1;
         }
 
         public Dictionary<byte, byte> GetGpiLevel(out string errStr)

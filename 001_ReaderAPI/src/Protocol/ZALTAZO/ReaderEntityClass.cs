@@ -58,4 +58,42 @@ namespace ReaderAPI.Protocol.ZALTAZO
         User = 0x04,
     }
 
+    /// <summary>
+    /// 盘点参数: the fields and defaults of EntityClass.ScanTagParameter, under this protocol's
+    /// name.
+    /// </summary>
+    public class ScanTagParameter : EntityClass.ScanTagParameter
+    {
+    }
+
+    /// <summary>
+    /// 写标签参数: the fields and defaults of EntityClass.WriteTagParameter, under this
+    /// protocol's name.
+    /// </summary>
+    public class WriteTagParameter : EntityClass.WriteTagParameter
+    {
+    }
+
+    /// <summary>
+    /// 通用输入输出端口参数. The port is counted from 0 here and from 1 on the wire.
+    /// </summary>
+    public class GpioParameter
+    {
+        public enum GpioPort
+        {
+            Port1 = 0,
+            Port2 = 1,
+            Port3 = 2,
+            Port4 = 3,
+        }
+
+        public enum GpioLevel
+        {
+            Low = 0,
+            High = 1,
+        }
+
+        public GpioPort Port;
+        public GpioLevel Level;
+    }
 }
