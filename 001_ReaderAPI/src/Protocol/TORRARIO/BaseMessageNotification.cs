@@ -35,7 +35,9 @@ namespace ReaderAPI.Protocol.TORRARIO
                 if (Common.Validate(value))
                 {
                     IsRS485 = Common.IsRS485(value);
-                    if (Common.GetMessageID(value) == this.msgType)
+                    // On RS485 the message ID carries the address in its low byte, below the
+                    // type.
+                    if ((IsRS485 ? Common.GetMessageID(value) >> 8 : Common.GetMessageID(value)) == this.msgType)
                     {
                         if (IsRS485)
                         {
@@ -78,6 +80,11 @@ namespace ReaderAPI.Protocol.TORRARIO
         public string GetMessageType()
         {
             return this.GetType().ToString();
+        }
+
+        public virtual string ToXml()
+        {
+            return "";
         }
 
         public ReaderAPI.Core.IMessageNotification Clone()

@@ -17,7 +17,7 @@ namespace ReaderAPI.Protocol.TORRARIO
             if (IsRS485(recvMsg))
             {
                 msgId = msgId << 8;
-                msgId = msgId + recvMsg[6];
+                msgId = msgId + recvMsg[5];
             }
             return msgId;
         }

@@ -58,8 +58,13 @@ namespace ReaderAPI.Protocol.TORRARIO
                 {
                     int headerBodyLen = MessageFrame.MsgMinLen;
                     int start = 5; //头部消息长度的index
-                    // The length field sits at offsets 5 and 6 from the header, which is the
-                    // non-RS485 layout.
+                    // The length field sits at offsets 5 and 6 from the header, one byte later on
+                    // an RS485 frame, whose address comes first.
+                    if (i + 3 < recvmsg.Length && (recvmsg[i + 3] & 0x20) > 0)
+                    {
+                        headerBodyLen++;
+                        start++;
+                    }
                     if (i <= recvmsg.Length - headerBodyLen)
                     {
                         bodylen = (Convert.ToInt32(recvmsg[i + start]) << 8) + Convert.ToInt32(recvmsg[i + start + 1]);
@@ -139,6 +144,11 @@ namespace ReaderAPI.Protocol.TORRARIO
                                     int bodylen2 = 0;
                                     int headerBodyLen2 = MessageFrame.MsgMinLen;
                                     int start2 = 5; //头部消息长度的index
+                                    if (j + 3 < recvbuff.Length && (recvbuff[j + 3] & 0x20) > 0)
+                                    {
+                                        headerBodyLen2++;
+                                        start2++;
+                                    }
 
                                     if (j <= recvbuff.Length - headerBodyLen2)
                                     {

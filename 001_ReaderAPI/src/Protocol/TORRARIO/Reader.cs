@@ -325,7 +325,7 @@ namespace ReaderAPI.Protocol.TORRARIO
         /// <param name="param">TAG destroy the operating parameters</param>
         /// <param name="errStr">Error message.</param>
         /// <returns>True/false ，Write successful returns true, on error returns false.</returns>
-        public bool KillTag(KillTagParameter param, out string errStr)
+        public bool KillTag(EntityClass.KillTagParameter param, out string errStr)
         {
             bool ret = true;
             errStr = "";
@@ -369,7 +369,7 @@ namespace ReaderAPI.Protocol.TORRARIO
         /// <param name="param">Lock the operation parameters</param>
         /// <param name="errStr">Error message.</param>
         /// <returns>True/false ，Write successful returns true, on error returns false.</returns>
-        public bool LockTag(LockTagParameter param, out string errStr)
+        public bool LockTag(EntityClass.LockTagParameter param, out string errStr)
         {
             bool ret = true;
             errStr = "";
@@ -522,14 +522,14 @@ namespace ReaderAPI.Protocol.TORRARIO
         /// <param name="paramList">key：Dictionary<EpcBasebandParam, byte> The parameter name；Value ：The parameter values.</param>
         /// <param name="errStr">Error message.</param>
         /// <returns>True/false  If the configuration is successful return true ，On error returns false.</returns>
-        public bool SetEpcBasebandParameter(Dictionary<EpcBasebandParam, byte> paramList, out string errStr)
+        public bool SetEpcBasebandParameter(Dictionary<EntityClass.EpcBasebandParam, byte> paramList, out string errStr)
         {
             bool ret = true;
             errStr = "";
             Dictionary<ReaderAPI.Protocol.TORRARIO.EpcBasebandParam, byte> dic = new Dictionary<ReaderAPI.Protocol.TORRARIO.EpcBasebandParam, byte>();
             // The public enum is cast value for value to the protocol enum, so both must keep the
             // same numeric values.
-            foreach (EpcBasebandParam ep in paramList.Keys)
+            foreach (EntityClass.EpcBasebandParam ep in paramList.Keys)
             {
                 dic.Add((ReaderAPI.Protocol.TORRARIO.EpcBasebandParam)ep, paramList[ep]);
             }
@@ -556,7 +556,7 @@ namespace ReaderAPI.Protocol.TORRARIO
             bool ret = true;
             errStr = "";
 
-            ReaderAPI.Protocol.TORRARIO.IpParameter ip = new ReaderAPI.Protocol.TORRARIO.IpParameter();
+            IpParameter ip = new IpParameter();
             ip.IP = ipParam.IP;
             ip.Subnet = ipParam.Subnet;
             ip.Gateway = ipParam.Gateway;
@@ -655,7 +655,7 @@ namespace ReaderAPI.Protocol.TORRARIO
         /// <param name="param">Write parameters</param> 
         /// <param name="errStr">Error message.</param>
         /// <returns>True/false  ，Write successful returns true, on error returns false.</returns>
-        public bool WriteTag(WriteTagParameter param, out string errStr)
+        public bool WriteTag(EntityClass.WriteTagParameter param, out string errStr)
         {
             bool ret = true;
             errStr = "";
@@ -697,10 +697,10 @@ namespace ReaderAPI.Protocol.TORRARIO
         /// <summary>Read EPC baseband parameters</summary>
         /// <param name="errStr">Error Message</param>
         /// <returns><Paramlist>key ：Tota1SymTab, FstSymTab, θ0	<para>Value ：Parameter value.</para></Paramlist></returns>
-        public Dictionary<EpcBasebandParam, byte> GetEpcBasebandParameter(out string errStr)
+        public Dictionary<EntityClass.EpcBasebandParam, byte> GetEpcBasebandParameter(out string errStr)
         {
             errStr = "";
-            Dictionary<EpcBasebandParam, byte> paramList = new Dictionary<EpcBasebandParam, byte>();
+            Dictionary<EntityClass.EpcBasebandParam, byte> paramList = new Dictionary<EntityClass.EpcBasebandParam, byte>();
             MsgEpcBasebandParameterQuery mebpq = new MsgEpcBasebandParameterQuery();
             if (Send(mebpq))
             {
@@ -708,7 +708,7 @@ namespace ReaderAPI.Protocol.TORRARIO
                 foreach (ReaderAPI.Protocol.TORRARIO.EpcBasebandParam ep in dic.Keys)
                 {
                     // The reverse cast relies on the same numeric match between the two enums.
-                    paramList.Add((EpcBasebandParam)ep, dic[ep]);
+                    paramList.Add((EntityClass.EpcBasebandParam)ep, dic[ep]);
                 }
             }
             else
@@ -730,7 +730,7 @@ namespace ReaderAPI.Protocol.TORRARIO
             MsgIpParamQuery mipq = new MsgIpParamQuery();
             if (Send(mipq))
             {
-                ReaderAPI.Protocol.TORRARIO.IpParameter ip = mipq.ReceivedMessage.IpParam;
+                IpParameter ip = mipq.ReceivedMessage.IpParam;
                 ipParam.IP = ip.IP;
                 ipParam.Subnet = ip.Subnet;
                 ipParam.Gateway = ip.Gateway;
@@ -820,6 +820,25 @@ namespace ReaderAPI.Protocol.TORRARIO
             // Not supported here: always returns false.
             errStr = "不支持的指令";
             return false;
+        }
+
+        /// <summary>Switch the module group: not supported here, as SetReaderAddress.</summary>
+        /// <param name="group">Module group</param>
+        /// <param name="errStr">Error message</param>
+        /// <returns>False</returns>
+        public bool SwitchModuleGroup(byte group, out string errStr)
+        {
+            errStr = "不支持的指令";
+            return false;
+        }
+
+        /// <summary>Module group query: not supported here; -1 is no group number.</summary>
+        /// <param name="errStr">Error message</param>
+        /// <returns>-1</returns>
+        public int GetModuleGroup(out string errStr)
+        {
+            errStr = "不支持的指令";
+            return -1;
         }
         #endregion
 

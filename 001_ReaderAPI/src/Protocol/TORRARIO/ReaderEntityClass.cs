@@ -55,4 +55,12 @@ namespace ReaderAPI.Protocol.TORRARIO
         TID = 0x03,
         User = 0x04,
     }
+
+    /// <summary>
+    /// 通用输入输出端口参数, as ZALTAZO's: the port is counted from 0 here and from 1 on the
+    /// wire.
+    /// </summary>
+    public class GpioParameter : ZALTAZO.GpioParameter
+    {
+    }
 }

@@ -1,7 +1,7 @@
 namespace ReaderAPI.Protocol.TORRARIO
 {
     /// <summary>
-    /// These are Wiegand output settings; no message in these files encodes them.
+    /// Wiegand output settings, sent by MsgWGParamConfig and read by MsgWGParamQuery.
     /// </summary>
     public class WGParameter
     {
@@ -45,5 +45,34 @@ namespace ReaderAPI.Protocol.TORRARIO
             EPC_Tail = 0,
             TID_Tail = 1,
         };
+    }
+
+    /// <summary>
+    /// 韦根参数配置. Body: enable, format, content, as ZALTAZO's.
+    /// </summary>
+    public class MsgWGParamConfig : ResultMessage
+    {
+        public MsgWGParamConfig(WGParameter wgParam)
+        {
+            msgBody = new byte[] { (byte)wgParam.isenable, (byte)wgParam.format, (byte)wgParam.transcontent };
+        }
+    }
+
+    /// <summary>
+    /// 韦根参数查询, read by ZALTAZO's message of the same name.
+    /// </summary>
+    public class MsgWGParamQuery : BaseMessage
+    {
+        public new ZALTAZO.MsgWGParamQuery.ReceivedInfo ReceivedMessage
+        {
+            get
+            {
+                if (msgBody == null)
+                {
+                    return null;
+                }
+                return new ZALTAZO.MsgWGParamQuery.ReceivedInfo(msgBody);
+            }
+        }
     }
 }

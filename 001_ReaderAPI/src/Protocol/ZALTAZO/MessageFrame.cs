@@ -30,6 +30,14 @@ namespace ReaderAPI.Protocol.ZALTAZO
         protected ushort crc;
         public bool IsRS485 = false;
 
+        /// <summary>
+        /// The body, for TORRARIO's messages, which have the same bodies.
+        /// </summary>
+        internal byte[] MsgBody
+        {
+            get { return msgBody; }
+        }
+
         public byte[] GetMsgBuff()
         {
             if (msgBody == null)

@@ -6,7 +6,6 @@ using System.Threading;
 using ReaderAPI.EntityClass;
 using ReaderStandIn;
 using Xunit;
-using Reader = ReaderAPI.Protocol.ZALTAZO.Reader;
 
 namespace ReaderAPI.Tests
 {
@@ -14,20 +13,85 @@ namespace ReaderAPI.Tests
     /// ZALTAZO.Reader as a caller uses it, over TCP against the stand-in (tags.txt: two tags on
     /// antenna 1, one of them also on 2, one on 3).
     /// </summary>
-    public class ZaltazoReaderTests : IDisposable
+    public class ZaltazoReaderTests : XmodemReaderTests
     {
+        public ZaltazoReaderTests()
+            : base("ZALTAZO", ZaltazoSession.Codes, (name, port) => new ReaderAPI.Protocol.ZALTAZO.Reader(name, port))
+        {
+        }
+
+        [Fact]
+        public void ReaderInfoQueryGivesNameVersionAndUptime()
+        {
+            ReaderInfo info = reader.ReaderInfoQuery(out err);
+            Assert.Equal("", err);
+            Assert.Equal(new object[] { "ReaderStandIn", "10.2.0.3" }, new object[] { info.Name, info.Version });
+            Assert.InRange(info.PoweredOnTime, 0, 60);
+        }
+    }
+
+    /// <summary>
+    /// TORRARIO.Reader the same way.
+    /// </summary>
+    public class TorrarioReaderTests : XmodemReaderTests
+    {
+        public TorrarioReaderTests()
+            : base("TORRARIO", TorrarioSession.Codes, (name, port) => new ReaderAPI.Protocol.TORRARIO.Reader(name, port))
+        {
+        }
+
+        [Fact]
+        public void ReaderInfoQueryIsNotSupported()
+        {
+            Assert.Null(reader.ReaderInfoQuery(out err));
+            Assert.Equal("不支持！", err);
+        }
+
+        [Fact]
+        public void OnceSixteenAntennasAreSeenTagAccessSendsTheExtendedMask()
+        {
+            tag(1).Antennas = 1u << 8;
+            Assert.Equal(16, reader.GetPowerList(out err).Count);
+            Assert.True(reader.WriteTag(new WriteTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, WriteData = new byte[] { 1, 2 } }, out err), err);
+            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, MemoryBankLen = 1 }, out err);
+            Assert.Equal(new byte[] { 1, 2 }, read.UserData);
+            Assert.Equal(9, read.Antenna);
+        }
+    }
+
+    /// <summary>
+    /// The jobs that ZALTAZO and TORRARIO readers share, each through the protocol's reader as
+    /// a caller uses it, over TCP against the stand-in (tags.txt: two tags on antenna 1, one of
+    /// them also on 2, one on 3). Error texts are "ZALTAZO", the type code, the device's result.
+    /// </summary>
+    public abstract class XmodemReaderTests : IDisposable
+    {
+        private readonly string protocol;
+        private readonly Dictionary<string, ushort> codes;
+        private readonly Func<string, Core.IPort, IReader> create;
         private readonly StandIn standIn;
         private readonly string connStr;
-        private readonly IReader reader;
+        protected readonly IReader reader;
         private readonly ConcurrentQueue<RxdTagData> tags = new ConcurrentQueue<RxdTagData>();
-        private string err;
+        protected string err;
 
-        public ZaltazoReaderTests()
+        protected XmodemReaderTests(string protocol, Dictionary<string, ushort> codes, Func<string, Core.IPort, IReader> create)
         {
-            standIn = StandIns.Start("ZALTAZO", out connStr);
-            reader = new Reader("ZALTAZO1", StandIns.Port(connStr));
+            this.protocol = protocol;
+            this.codes = codes;
+            this.create = create;
+            standIn = StandIns.Start(protocol, out connStr);
+            reader = create(protocol + "1", StandIns.Port(connStr));
             reader.OnTagDataReceived += (name, tag) => tags.Enqueue(tag);
             Assert.True(reader.Connect(out err), err);
+        }
+
+        /// <summary>
+        /// The error text of a device result to a message.
+        /// </summary>
+        private string error(string message, byte result)
+        {
+            return "ZALTAZO" + codes[message].ToString("X4") + result.ToString("X2");
         }
 
         public void Dispose()
@@ -37,7 +101,7 @@ namespace ReaderAPI.Tests
             standIn.Dispose();
         }
 
-        private Tag tag(int index)
+        protected Tag tag(int index)
         {
             return standIn.Device.Tags[index];
         }
@@ -69,15 +133,6 @@ namespace ReaderAPI.Tests
             Assert.False(reader.IsConnected);
             Assert.Equal("", err);
             Assert.True(StandIns.WaitFor(() => standIn.Sessions.Count == 0));
-        }
-
-        [Fact]
-        public void ReaderInfoQueryGivesNameVersionAndUptime()
-        {
-            ReaderInfo info = reader.ReaderInfoQuery(out err);
-            Assert.Equal("", err);
-            Assert.Equal(new object[] { "ReaderStandIn", "10.2.0.3" }, new object[] { info.Name, info.Version });
-            Assert.InRange(info.PoweredOnTime, 0, 60);
         }
 
         [Fact]
@@ -149,11 +204,11 @@ namespace ReaderAPI.Tests
 
             WriteTagParameter write = new WriteTagParameter() { MemoryBank = MemoryBank.UserMemory, WriteData = new byte[] { 0xAB, 0xCD }, SelectTagParameter = select };
             Assert.False(reader.WriteTag(write, out err));
-            Assert.Equal("ZALTAZO030403", err);
+            Assert.Equal(error("MsgWriteTag", XmodemSession.AccessDenied), err);
             write.AccessPassword = password;
             Assert.True(reader.WriteTag(write, out err), err);
             Assert.False(reader.LockTag(new LockTagParameter() { LockMemory = LockMemory.User, LockType = LockType.UnLock, SelectTagParameter = select }, out err));
-            Assert.Equal("ZALTAZO030503", err);
+            Assert.Equal(error("MsgLockTag", XmodemSession.AccessDenied), err);
         }
 
         [Fact]
@@ -161,7 +216,7 @@ namespace ReaderAPI.Tests
         {
             KillTagParameter kill = new KillTagParameter() { KillPassword = new byte[] { 9, 9, 9, 9 }, SelectTagParameter = selectEpc(tag(1)) };
             Assert.False(reader.KillTag(kill, out err));
-            Assert.Equal("ZALTAZO030603", err);
+            Assert.Equal(error("MsgKillTag", XmodemSession.AccessDenied), err);
             kill.KillPassword = tag(1).KillPassword;
             Assert.True(reader.KillTag(kill, out err), err);
             Assert.True(tag(1).Killed);
@@ -175,7 +230,7 @@ namespace ReaderAPI.Tests
             Assert.Equal(16, power.Count);
             Assert.Equal(new[] { 30, 20 }, new[] { (int)power[1], power[2] });
             Assert.False(reader.SetPowerList(new Dictionary<byte, byte>() { { 2, 40 } }, out err));
-            Assert.Equal("ZALTAZO020301", err);
+            Assert.Equal(error("MsgPowerConfig", XmodemSession.BadParameter), err);
         }
 
         [Fact]
@@ -263,7 +318,7 @@ namespace ReaderAPI.Tests
             Assert.True(reader.FirmwareUpgrade(new Gate_CtrbUpdataAppPackage() { SerialNumber = 0, UpdataPackage = new byte[] { 1, 2 } }, out err), err);
             Assert.True(reader.BasebandUpgrade(new Gate_CtrbUpdataAppPackage() { SerialNumber = 1, UpdataPackage = new byte[] { 3 } }, out err), err);
             Assert.False(reader.FirmwareUpgrade(new Gate_CtrbUpdataAppPackage() { SerialNumber = 5, UpdataPackage = new byte[] { 4 } }, out err));
-            Assert.Equal("ZALTAZO011010", err);
+            Assert.Equal(error("MsgFirmwareUpgrade", XmodemSession.SerialMismatch), err);
             Assert.Equal(new byte[] { 1, 2, 3 }, standIn.Device.Upgrade);
         }
 
@@ -288,7 +343,7 @@ namespace ReaderAPI.Tests
         {
             standIn.Rs485 = true;
             standIn.Device.Address = 3;
-            IReader rs485 = new Reader("ZALTAZO485", new TcpRs485Port(3, connStr));
+            IReader rs485 = create(protocol + "485", new TcpRs485Port(3, connStr));
             ConcurrentQueue<RxdTagData> rs485Tags = new ConcurrentQueue<RxdTagData>();
             rs485.OnTagDataReceived += (name, t) => rs485Tags.Enqueue(t);
             Assert.True(rs485.Connect(out err), err);
@@ -303,7 +358,7 @@ namespace ReaderAPI.Tests
             standIn.Device.Address = 3;
             rs485.Disconnect(out err);
 
-            IReader other = new Reader("ZALTAZO485b", new TcpRs485Port(5, connStr));
+            IReader other = create(protocol + "485b", new TcpRs485Port(5, connStr));
             Assert.False(other.Connect(out err));
             Assert.Contains(ErrInfoList.ErrDictionary["FFF00"], err);
         }
