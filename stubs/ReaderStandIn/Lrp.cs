@@ -81,7 +81,7 @@ namespace ReaderStandIn
             get { return device.Group * 8 + workAntenna + 1; }
         }
 
-        private void Handle(byte address, byte command, byte[] data)
+        protected virtual void Handle(byte address, byte command, byte[] data)
         {
             Action<byte[]> reply = d => Send(Frame(address, command, d));
             switch (command)

@@ -9,7 +9,7 @@ namespace ReaderStandIn
 {
     /// <summary>
     /// ReaderStandIn protocol port|device,baud [tags file]
-    ///   protocol  LRP, ZALTAZO, TORRARIO, VALLEZO
+    ///   protocol  LRP, ZALTAZO, TORRARIO, VALLEZO, GRP
     ///   port      TCP port on 127.0.0.1, or a serial device and baud rate such as /dev/pts/3,115200
     ///   tags file tags.txt beside the program when not given
     /// Lines typed at the console go to the sessions (the gate's notifications).

@@ -193,7 +193,7 @@ namespace ReaderStandIn
                     break;
                 case "MsgFirmwareUpgrade":
                 case "MsgBasebandUpgrade":
-                    reply(body.Take(4).Concat(new[] { upgrade(body) }).ToArray());
+                    reply(body.Take(4).Concat(new[] { upgrade(device, body) }).ToArray());
                     break;
                 case "MsgRfidCapabilityQuery":
                     reply(new byte[] { 0, 33, (byte)device.Power.Count, 7, 0, 1, 2, 3, 4, 5, 6, 1, 0 });
@@ -310,7 +310,7 @@ namespace ReaderStandIn
         /// <summary>
         /// Packet 0 starts an image, each next packet must have the next serial number.
         /// </summary>
-        private byte upgrade(byte[] body)
+        internal static byte upgrade(Device device, byte[] body)
         {
             uint serial = (uint)((body[0] << 24) + (body[1] << 16) + (body[2] << 8) + body[3]);
             if (serial != 0 && serial != device.UpgradeSerial + 1)
@@ -400,7 +400,7 @@ namespace ReaderStandIn
         /// EPC length (2), EPC, PC, antenna, RSSI in 0.1 dBm (2), flag (1 when an asked bank
         /// could not be read), then 03 TID and 04 user data, each with a 2-byte length.
         /// </summary>
-        private static byte[] report(Tag tag, int antenna, byte[] tid, byte[] user)
+        internal static byte[] report(Tag tag, int antenna, byte[] tid, byte[] user)
         {
             short rssi = (short)(tag.Rssi * 10);
             List<byte> data = new List<byte> { (byte)(tag.Epc.Length >> 8), (byte)tag.Epc.Length };

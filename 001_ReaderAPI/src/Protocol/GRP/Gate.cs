@@ -110,14 +110,14 @@ namespace ReaderAPI.Protocol.GRP
                 }
 
                 //盘点，交易
-                if (ss is MsgTagInventory)
+                if (ss is RRP.MsgTagInventory)
                 {
                     // Frames of 8 bytes or fewer are ignored before any field is read from the
                     // decoded message.
                     if (ss.ReceivedData.Length <= 8)
                         return;
                     RxdTagData q = new RxdTagData();
-                    MsgTagInventory ms = ss as MsgTagInventory;
+                    RRP.MsgTagInventory ms = ss as RRP.MsgTagInventory;
                     q.Antenna = ms.ReceivedMessage.Antenna;
                     q.EPC = ms.ReceivedMessage.EPC;
                     q.RSSI = ms.ReceivedMessage.RSSI;

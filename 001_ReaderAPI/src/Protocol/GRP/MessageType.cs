@@ -55,6 +55,9 @@ namespace ReaderAPI.Protocol.GRP
             msgClass.Add("Gate_TriggerFrameQuery", 0x69);
             msgClass.Add("Gate_TriggerRxdDataState", 0x6A);
             msgClass.Add("ScanTID", 0x81);
+            // Reader settings that the gate takes itself, with the codes of their LRP copies.
+            msgClass.Add("ComBaudrateConfig", 0x71);
+            msgClass.Add("ReaderAddressConfig", 0x73);
             // The reverse map is built from the forward map, so a duplicate code fails here when
             // the type first loads.
             foreach (string k in msgClass.Keys)

@@ -132,7 +132,16 @@ namespace ReaderAPI.Protocol.GRP
                     t.RSSI = tag.ReceivedMessage.RSSI;
                     t.TID = tag.ReceivedMessage.TID;
                     t.UserData = tag.ReceivedMessage.UserData;
-                    if (OnTagDataReceived != null)
+                    // While ReadTag waits, the tag is its answer, as on ZALTAZO.Reader.
+                    if (stInventory != null)
+                    {
+                        if (stInventory.ev != null)
+                        {
+                            stInventory.TagData = t;
+                            stInventory.ev.Set();
+                        }
+                    }
+                    else if (OnTagDataReceived != null)
                     {
                         OnTagDataReceived(reader.ReaderName, t);
                     }
@@ -165,6 +174,10 @@ namespace ReaderAPI.Protocol.GRP
                     t.EPC = tag.ReceivedMessage.EPC;
                     t.RSSI = tag.ReceivedMessage.RSSI;
                     t.TID = tag.ReceivedMessage.TID;
+                    if (OnTagDataReceived != null)
+                    {
+                        OnTagDataReceived(reader.ReaderName, t);
+                    }
                 }
             }
         }
@@ -556,9 +569,8 @@ namespace ReaderAPI.Protocol.GRP
                     MsgTagInventory t;
                     if (is16Port)
                     {
-                        // p.Antenna is a byte, so shifting it right by 8 always gives 0. The mask
-                        // here is therefore always 0.
-                        ushort antennaMask = (ushort)(p.Antenna >> 8 & 0xffff);
+                        // Bits 8..23 of the antenna number form the 16-port mask.
+                        ushort antennaMask = (ushort)(antenna >> 8 & 0xffff);
                         t = new MsgTagInventory(p, antennaMask);
                     }
                     else
@@ -734,7 +746,7 @@ namespace ReaderAPI.Protocol.GRP
                     MsgTagInventory t;
                     if (is16Port)
                     {
-                        ushort antennaMask = (ushort)(p.Antenna >> 8 & 0xffff);
+                        ushort antennaMask = (ushort)(antenna >> 8 & 0xffff);
                         t = new MsgTagInventory(p, antennaMask);
                     }
                     else
@@ -870,7 +882,7 @@ namespace ReaderAPI.Protocol.GRP
             return success;
         }
 
-        public bool SetEpcBasebandParameter(Dictionary<EpcBasebandParam, byte> paramList, out string errStr)
+        public bool SetEpcBasebandParameter(Dictionary<EntityClass.EpcBasebandParam, byte> paramList, out string errStr)
         {
             errStr = "不支持的指令";
             return false;
@@ -1205,7 +1217,8 @@ namespace ReaderAPI.Protocol.GRP
                     wtb = new MsgWriteTag(p);
                 }
                 Gate_PassingMessages wrap = new Gate_PassingMessages(ProtocolVersion.ZALTAZO, 0x01, wtb);
-                if (!this.Send(wrap))
+                success = this.Send(wrap);
+                if (!success)
                 {
                     try
                     {
@@ -1224,7 +1237,7 @@ namespace ReaderAPI.Protocol.GRP
             return success;
         }
 
-        Dictionary<EpcBasebandParam, byte> IReader.GetEpcBasebandParameter(out string errStr)
+        Dictionary<EntityClass.EpcBasebandParam, byte> IReader.GetEpcBasebandParameter(out string errStr)
         {
             errStr = "不支持的指令";
             return null;
@@ -1360,6 +1373,24 @@ namespace ReaderAPI.Protocol.GRP
             }
 
             return success;
+        }
+
+        /// <summary>
+        /// Not supported by the gate, as SetEpcBasebandParameter.
+        /// </summary>
+        public bool SwitchModuleGroup(byte group, out string errStr)
+        {
+            errStr = "不支持的指令";
+            return false;
+        }
+
+        /// <summary>
+        /// Not supported by the gate; -1 is no group number.
+        /// </summary>
+        public int GetModuleGroup(out string errStr)
+        {
+            errStr = "不支持的指令";
+            return -1;
         }
 
         public Dictionary<byte, byte> GetGpiLevel(out string errStr)
@@ -1872,8 +1903,8 @@ namespace ReaderAPI.Protocol.GRP
                 {
                     if (wrap.ReceivedMessage.SubMessage is MsgTagReportParamQuery)
                     {
-                        ret.repeatTime = (wrap.ReceivedMessage.SubMessage as MsgTagReportParamQuery.ReceivedInfo).repeatTime;
-                        ret.rssi = (wrap.ReceivedMessage.SubMessage as MsgTagReportParamQuery.ReceivedInfo).rssi;
+                        ret.repeatTime = (wrap.ReceivedMessage.SubMessage as MsgTagReportParamQuery).ReceivedMessage.repeatTime;
+                        ret.rssi = (wrap.ReceivedMessage.SubMessage as MsgTagReportParamQuery).ReceivedMessage.rssi;
                     }
                 }
                 else
