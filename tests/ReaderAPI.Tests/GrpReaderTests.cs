@@ -175,24 +175,31 @@ namespace ReaderAPI.Tests
             Assert.True(StandIns.WaitFor(() => tags.Count == 1));
         }
 
-        /// <summary>
-        /// Tag reports that the gate forwards from its readers (LRP's real-time inventory,
-        /// ZALTAZO's and RRP's tag reports) are decoded in the reader's protocol.
-        /// </summary>
         [Fact]
         public void ForwardedTagReportsOfEachProtocolAreRaised()
         {
+            AssertForwardedTagReportsAreRaised(standIn, tags);
+        }
+
+        /// <summary>
+        /// Tag reports that the gate forwards from its readers (LRP's real-time inventory,
+        /// ZALTAZO's and RRP's tag reports, after an RRP result) are decoded in the reader's
+        /// protocol and raised.
+        /// </summary>
+        internal static void AssertForwardedTagReportsAreRaised(StandIn standIn, ConcurrentQueue<RxdTagData> tags)
+        {
+            Tag[] tag = standIn.Device.Tags.ToArray();
+            byte[] lrp = LrpSession.Frame(1, 0x89, new byte[] { 0x01 }.Concat(tag[0].Pc).Concat(tag[0].Epc).Concat(new byte[] { 0x50 }).ToArray());
+            byte[] zaltazo = new ZaltazoSession(standIn.Device, f => { }).Frame("MsgRxdTagData", false, new byte[] { 0, (byte)tag[1].Epc.Length }.Concat(tag[1].Epc).Concat(tag[1].Pc).Concat(new byte[] { 2, 0xFE, 0x0C, 0 }).ToArray());
+            byte[] rrp = new byte[] { 0x83 }.Concat(tag[2].Pc).Concat(tag[2].Epc).Concat(new byte[] { 0xFD, 0x44, 3 }).ToArray();
             Session gate = standIn.Sessions[0];
-            byte[] lrp = LrpSession.Frame(1, 0x89, new byte[] { 0x01 }.Concat(tag(0).Pc).Concat(tag(0).Epc).Concat(new byte[] { 0x50 }).ToArray());
-            byte[] zaltazo = new ZaltazoSession(standIn.Device, f => { }).Frame("MsgRxdTagData", false, new byte[] { 0, (byte)tag(1).Epc.Length }.Concat(tag(1).Epc).Concat(tag(1).Pc).Concat(new byte[] { 2, 0xFE, 0x0C, 0 }).ToArray());
-            byte[] rrp = new byte[] { 0x83 }.Concat(tag(2).Pc).Concat(tag(2).Epc).Concat(new byte[] { 0xFD, 0x44, 3 }).ToArray();
             gate.Send(LrpSession.Frame(1, 0xA1, new byte[] { 2, 1 }.Concat(lrp).ToArray()));
             gate.Send(LrpSession.Frame(1, 0xA1, new byte[] { 1, 1 }.Concat(zaltazo).ToArray()));
             gate.Send(LrpSession.Frame(1, 0xA1, new byte[] { 3, 1, 0x83, 0x01 }));
             gate.Send(LrpSession.Frame(1, 0xA1, new byte[] { 3, 1 }.Concat(rrp).ToArray()));
             Assert.True(StandIns.WaitFor(() => tags.Count == 3));
             RxdTagData[] reports = tags.ToArray();
-            Assert.Equal(new[] { hex(tag(0).Epc), hex(tag(1).Epc), hex(tag(2).Epc) }, reports.Select(t => hex(t.EPC)));
+            Assert.Equal(new[] { hex(tag[0].Epc), hex(tag[1].Epc), hex(tag[2].Epc) }, reports.Select(t => hex(t.EPC)));
             Assert.Equal(new[] { 2, 2, 3 }, reports.Select(t => (int)t.Antenna));
             Assert.Equal(-70.0, reports[2].RSSI);
         }
