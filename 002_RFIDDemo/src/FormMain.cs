@@ -26,6 +26,11 @@ namespace RFIDDemo
         /// 最上一层。
         /// </summary>
         private volatile bool isTopPoint = false;
+
+        /// <summary>
+        /// 鼠标按下。
+        /// </summary>
+        private bool isMouseDown = false;
         #endregion 界面拖动相关
 
         /// <summary>
@@ -987,7 +992,7 @@ namespace RFIDDemo
                     if (reader.IsConnected)
                     {
                         ScanParameterNode node = Common.DemoConfig.GetScanParameterNode(reader.ReaderName);
-                        byte antset = byte.Parse(node.Antenna, System.Globalization.NumberStyles.HexNumber);
+                        UInt32 antset = UInt32.Parse(node.Antenna, System.Globalization.NumberStyles.HexNumber);
                         bool isLoop = (node.IsLoop.ToLower() == "true");
                         if (reader.ScanTID(antset, isLoop, 8, ref err))
                         {
@@ -1496,7 +1501,7 @@ namespace RFIDDemo
 
             WriteTagParameter writeTag = new WriteTagParameter();
             writeTag.Antenna = getWriteAntenna();
-            writeTag.MemoryBank = MemoryBank.EPC;
+            writeTag.MemoryBank = MemoryBank.EPCMemory;
             writeTag.MemoryBankPtr = 0;
             writeTag.WriteData = Util.ConvertHexStringToByteArray(txtWriteEpcData.Text.Trim());
             writeTag.SelectTagParameter =  getSelectTagParameter();
@@ -1581,7 +1586,7 @@ namespace RFIDDemo
             ReadTagParameter rt = new ReadTagParameter();
             rt.AccessPassword = Util.ConvertHexStringToByteArray(txtPwd.Text.Trim());
             rt.Antenna =(byte) getWriteAntenna();
-            rt.MemoryBank = MemoryBank.USERDATA;
+            rt.MemoryBank = MemoryBank.UserMemory;
             // Pointer and length are in words, as the group caption states. The designer limits
             // them to 0–63 and 0–64.
             rt.MemoryBankPtr = (UInt16)numReadUserPtr.Value;
@@ -1603,9 +1608,9 @@ namespace RFIDDemo
             byte[] SelectTagParameter=null ;
         
                     // TID is the select target when the row has a TID and the reader's
-                    // sub-protocol is not SerialPort. Otherwise the EPC is used. The caller must
+                    // sub-protocol is not VALLEZO. Otherwise the EPC is used. The caller must
                     // make sure CurrentRow is not null.
-                    if ((dataGridView1.CurrentRow.Cells["TID"].Value != null)&&dataGridView1.CurrentRow.Cells["TID"].Value.ToString()!=""&&Common.Readers[dataGridView1.CurrentRow.Cells["Reader"].Value.ToString()].SubProtocol!=ReaderAPI.ProtocolVersion.SerialPort)
+                    if ((dataGridView1.CurrentRow.Cells["TID"].Value != null)&&dataGridView1.CurrentRow.Cells["TID"].Value.ToString()!=""&&Common.Readers[dataGridView1.CurrentRow.Cells["Reader"].Value.ToString()].SubProtocol!=ReaderAPI.ProtocolVersion.VALLEZO)
                     {
 
 
@@ -1658,7 +1663,7 @@ namespace RFIDDemo
             }
             WriteTagParameter writeTag = new WriteTagParameter();
             writeTag.Antenna =(byte)getWriteAntenna();
-            writeTag.MemoryBank = MemoryBank.USERDATA;
+            writeTag.MemoryBank = MemoryBank.UserMemory;
             writeTag.MemoryBankPtr = (UInt16)numWriteUserPtr.Value;
             writeTag.WriteData = Util.ConvertHexStringToByteArray(txtWriteUser.Text.Trim());
             writeTag.SelectTagParameter = getSelectTagParameter();
@@ -2013,7 +2018,7 @@ namespace RFIDDemo
                         ((Panel)this.pRight.Controls.Find("pReader" + index, true)[0]).Visible = true;
                         string err = "";
                         // 8 antennas is the fallback when the capability query fails.
-                        // Serial-protocol readers use their port count instead.
+                        // VALLEZO readers use their port count instead.
                         byte antcount = 8;
                         ScanParameterNode node = Common.DemoConfig.GetScanParameterNode(reader.ReaderName);
                         RfidCapabilityQueryResponse res = reader.GetRfidCapability(ref err);
@@ -2021,11 +2026,13 @@ namespace RFIDDemo
                         {
                             antcount = res.AntennaCount;
                         }
-                        if (reader.Protocol == ReaderAPI.ProtocolVersion.SerialPort)
+                        if (reader.Protocol == ReaderAPI.ProtocolVersion.VALLEZO)
                         {
                             antcount = (byte)reader.PortNum; 
                         }
-                        for (int i = 1; i <= 16; i++)
+                        // Reader 1's panel has 16 boxes, reader 2's 8.
+                        int boxes = index == 1 ? 16 : 8;
+                        for (int i = 1; i <= boxes; i++)
                         {
 
                             CheckBox ckb = (CheckBox)this.pRight.Controls.Find("ckbAnt" + index + i, true)[0];
@@ -2040,7 +2047,7 @@ namespace RFIDDemo
                             }
 
                         }
-                        for (int i = 1; i <= 16; i++)
+                        for (int i = 1; i <= boxes; i++)
                         {
                             CheckBox ckb = (CheckBox)this.pRight.Controls.Find("ckbAnt" + index + i, true)[0];
                             // The saved hex mask restores the check marks. Only antennas that

@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using ReaderAPI;
+using ReaderAPI.EntityClass;
+
+namespace RFIDDemo
+{
+    /// <summary>
+    /// 读写器: one Client of the settings file, by name. Connect creates the reader class of the
+    /// Client's protocol, ReaderAPI.Protocol.&lt;Protocol&gt;.Reader, which takes its port from
+    /// the file, so a connection edited in FormConn counts from the next Connect. Every other call
+    /// goes to that reader; err is set only when the call fails.
+    /// </summary>
+    public class CommonReader
+    {
+        private IReader reader;
+
+        public CommonReader(string readerName)
+        {
+            ReaderName = readerName;
+        }
+
+        /// <summary>
+        /// The Client's name, which the reader also reports with each tag.
+        /// </summary>
+        public string ReaderName { get; private set; }
+
+        /// <summary>
+        /// 通信协议, as read at the last Connect.
+        /// </summary>
+        public ProtocolVersion Protocol { get; private set; }
+
+        /// <summary>
+        /// 子协议: the protocol of the readers behind a GRP gate; otherwise Protocol.
+        /// </summary>
+        public ProtocolVersion SubProtocol { get; private set; }
+
+        /// <summary>
+        /// 端口数量 that a VALLEZO reader reports.
+        /// </summary>
+        public int PortNum { get; private set; }
+
+        public bool IsConnected
+        {
+            get { return reader != null && reader.IsConnected; }
+        }
+
+        /// <summary>
+        /// 当前模块组
+        /// </summary>
+        public byte Group
+        {
+            get { return reader == null ? (byte)0 : reader.Group; }
+        }
+
+        /// <summary>
+        /// The reader's tags, raised on a thread of the reader.
+        /// </summary>
+        public event TagDataReceivedHandle OnTagDataReceived;
+
+        public bool Connect(ref string err)
+        {
+            if (!IsConnected)
+            {
+                reader = createReader(ref err);
+                if (reader == null)
+                {
+                    return false;
+                }
+            }
+            string e;
+            return done(reader.Connect(out e), e, ref err);
+        }
+
+        public void Disconnect(ref string err)
+        {
+            if (reader != null)
+            {
+                string e;
+                reader.Disconnect(out e);
+                if (!string.IsNullOrEmpty(e))
+                {
+                    err = e;
+                }
+            }
+        }
+
+        /// <summary>
+        /// null when the query fails.
+        /// </summary>
+        public Dictionary<byte, byte> GetGpiLevel(ref string err)
+        {
+            string e;
+            return done(reader.GetGpiLevel(out e), e, ref err);
+        }
+
+        /// <summary>
+        /// null when the query fails.
+        /// </summary>
+        public RfidCapabilityQueryResponse GetRfidCapability(ref string err)
+        {
+            string e;
+            return done(reader.GetRfidCapability(out e), e, ref err);
+        }
+
+        public bool ScanEPC(uint antenna, bool isLoop, ref string err)
+        {
+            string e;
+            return done(reader.ScanEPC(antenna, isLoop, out e), e, ref err);
+        }
+
+        public bool ScanTID(uint antenna, bool isLoop, byte maxLength, ref string err)
+        {
+            string e;
+            return done(reader.ScanTID(antenna, isLoop, maxLength, out e), e, ref err);
+        }
+
+        public bool TagInventory(ScanTagParameter param, ref string err)
+        {
+            string e;
+            return done(reader.TagInventory(param, out e), e, ref err);
+        }
+
+        public bool Stop(ref string err)
+        {
+            string e;
+            return done(reader.Stop(out e), e, ref err);
+        }
+
+        public bool ReaderReset(ref string err)
+        {
+            string e;
+            return done(reader.ResetReader(out e), e, ref err);
+        }
+
+        public bool WriteTag(WriteTagParameter param, ref string err)
+        {
+            string e;
+            return done(reader.WriteTag(param, out e), e, ref err);
+        }
+
+        /// <summary>
+        /// null when the read fails.
+        /// </summary>
+        public RxdTagData ReadTag(ReadTagParameter param, ref string err)
+        {
+            string e;
+            return done(reader.ReadTag(param, out e), e, ref err);
+        }
+
+        public bool LockTag(LockTagParameter param, ref string err)
+        {
+            string e;
+            return done(reader.LockTag(param, out e), e, ref err);
+        }
+
+        public bool KillTag(KillTagParameter param, ref string err)
+        {
+            string e;
+            return done(reader.KillTag(param, out e), e, ref err);
+        }
+
+        /// <summary>
+        /// The reader of the Client's protocol, or null with the reason in err.
+        /// </summary>
+        private IReader createReader(ref string err)
+        {
+            try
+            {
+                ProtocolVersion protocol;
+                Enum.TryParse(new ConfigFile().GetClientAttribute(ReaderName, "Protocol"), out protocol);
+                Protocol = SubProtocol = protocol;
+                Type type = typeof(IReader).Assembly.GetType("ReaderAPI.Protocol." + protocol + ".Reader");
+                if (type == null)
+                {
+                    err = "不支持的协议：" + protocol;
+                    return null;
+                }
+                IReader created = (IReader)Activator.CreateInstance(type, ReaderName);
+                created.OnTagDataReceived += (name, tag) =>
+                {
+                    TagDataReceivedHandle handler = OnTagDataReceived;
+                    if (handler != null)
+                    {
+                        handler(name, tag);
+                    }
+                };
+                return created;
+            }
+            catch (Exception ex)
+            {
+                err = (ex.InnerException ?? ex).Message;
+                return null;
+            }
+        }
+
+        private static bool done(bool result, string e, ref string err)
+        {
+            if (!result)
+            {
+                err = e;
+            }
+            return result;
+        }
+
+        private static T done<T>(T result, string e, ref string err) where T : class
+        {
+            if (result == null)
+            {
+                err = e;
+            }
+            return result;
+        }
+    }
+}
