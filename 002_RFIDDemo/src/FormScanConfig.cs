@@ -22,7 +22,7 @@ namespace RFIDDemo
             InitializeComponent();
             for (int i = 0; i < ckbAnt.Length; i++)
             {
-                ckbAnt[i] = new CheckBox() { Name = "ckbAnt" + (i + 1), Text = "Ant" + (i + 1), Width = 46 };
+                ckbAnt[i] = new CheckBox() { Name = "ckbAnt" + (i + 1), Text = (i + 1).ToString(), Width = 48 };
                 flpAntenna.Controls.Add(ckbAnt[i]);
             }
             cbSelectBank.SelectedIndex = 1;
