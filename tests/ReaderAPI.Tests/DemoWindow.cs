@@ -42,6 +42,11 @@ namespace ReaderAPI.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             Assert.True(shown.WaitOne(30000), "the window did not open");
+            // Clients that other tests add to the shared settings file are not the demo's.
+            foreach (string name in Common.Readers.Keys.Except(new[] { "Reader1", "Reader2" }).ToList())
+            {
+                Common.Readers.Remove(name);
+            }
         }
 
         /// <summary>

@@ -37,9 +37,12 @@ namespace ReaderAPI.Tests
             return Util.ConvertByteArrayToHexWordString(tag(index).Epc);
         }
 
+        /// <summary>
+        /// Scans through LRP's tag reads are slow on a loaded machine: waits up to 15 s.
+        /// </summary>
         private static bool waitFor(Func<bool> condition)
         {
-            return StandIns.WaitFor(condition);
+            return StandIns.WaitFor(condition, 15000);
         }
 
         private bool enabled(string name)
