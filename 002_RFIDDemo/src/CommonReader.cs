@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ReaderAPI;
+using ReaderAPI.Core;
 using ReaderAPI.EntityClass;
+using ReaderAPI.Protocol.VALLEZO;
 
 namespace RFIDDemo
 {
@@ -9,11 +11,15 @@ namespace RFIDDemo
     /// 读写器: one Client of the settings file, by name. Connect creates the reader class of the
     /// Client's protocol, ReaderAPI.Protocol.&lt;Protocol&gt;.Reader, which takes its port from
     /// the file, so a connection edited in FormConn counts from the next Connect. Every other call
-    /// goes to that reader; err is set only when the call fails.
+    /// goes to that reader; err is set only when the call fails. A VALLEZO module has no reader
+    /// class: it is connected through BaseReader, and the calls it has no message for fail.
     /// </summary>
     public class CommonReader
     {
+        private const string unsupported = "不支持的指令";
+
         private IReader reader;
+        private BaseReader module;
 
         public CommonReader(string readerName)
         {
@@ -42,7 +48,7 @@ namespace RFIDDemo
 
         public bool IsConnected
         {
-            get { return reader != null && reader.IsConnected; }
+            get { return (reader != null && reader.IsConnected) || (module != null && module.IsConnected); }
         }
 
         /// <summary>
@@ -58,22 +64,56 @@ namespace RFIDDemo
         /// </summary>
         public event TagDataReceivedHandle OnTagDataReceived;
 
+        /// <summary>
+        /// A GRP gate is then set to the Client's SubProtocol (LRP when none); a VALLEZO module
+        /// reports its port count.
+        /// </summary>
         public bool Connect(ref string err)
         {
             if (!IsConnected)
             {
                 reader = createReader(ref err);
-                if (reader == null)
+                if (reader == null && module == null)
                 {
                     return false;
                 }
             }
             string e;
-            return done(reader.Connect(out e), e, ref err);
+            if (module != null)
+            {
+                try
+                {
+                    module.Connect();
+                    GetPortNumber ports = new GetPortNumber();
+                    if (module.Send(ports))
+                    {
+                        PortNum = ports.ReceivedMessage.portNumber;
+                    }
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    err = ex.Message;
+                    return false;
+                }
+            }
+            if (!done(reader.Connect(out e), e, ref err))
+            {
+                return false;
+            }
+            if (Protocol == ProtocolVersion.GRP)
+            {
+                return done(((ReaderAPI.Protocol.GRP.Reader)reader).SetProtocol(SubProtocol, out e), e, ref err);
+            }
+            return true;
         }
 
         public void Disconnect(ref string err)
         {
+            if (module != null)
+            {
+                module.Disconnect();
+            }
             if (reader != null)
             {
                 string e;
@@ -90,8 +130,8 @@ namespace RFIDDemo
         /// </summary>
         public Dictionary<byte, byte> GetGpiLevel(ref string err)
         {
-            string e;
-            return done(reader.GetGpiLevel(out e), e, ref err);
+            string e = unsupported;
+            return done(reader == null ? null : reader.GetGpiLevel(out e), e, ref err);
         }
 
         /// <summary>
@@ -99,44 +139,44 @@ namespace RFIDDemo
         /// </summary>
         public RfidCapabilityQueryResponse GetRfidCapability(ref string err)
         {
-            string e;
-            return done(reader.GetRfidCapability(out e), e, ref err);
+            string e = unsupported;
+            return done(reader == null ? null : reader.GetRfidCapability(out e), e, ref err);
         }
 
         public bool ScanEPC(uint antenna, bool isLoop, ref string err)
         {
-            string e;
-            return done(reader.ScanEPC(antenna, isLoop, out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.ScanEPC(antenna, isLoop, out e), e, ref err);
         }
 
         public bool ScanTID(uint antenna, bool isLoop, byte maxLength, ref string err)
         {
-            string e;
-            return done(reader.ScanTID(antenna, isLoop, maxLength, out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.ScanTID(antenna, isLoop, maxLength, out e), e, ref err);
         }
 
         public bool TagInventory(ScanTagParameter param, ref string err)
         {
-            string e;
-            return done(reader.TagInventory(param, out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.TagInventory(param, out e), e, ref err);
         }
 
         public bool Stop(ref string err)
         {
-            string e;
-            return done(reader.Stop(out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.Stop(out e), e, ref err);
         }
 
         public bool ReaderReset(ref string err)
         {
-            string e;
-            return done(reader.ResetReader(out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.ResetReader(out e), e, ref err);
         }
 
         public bool WriteTag(WriteTagParameter param, ref string err)
         {
-            string e;
-            return done(reader.WriteTag(param, out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.WriteTag(param, out e), e, ref err);
         }
 
         /// <summary>
@@ -144,20 +184,20 @@ namespace RFIDDemo
         /// </summary>
         public RxdTagData ReadTag(ReadTagParameter param, ref string err)
         {
-            string e;
-            return done(reader.ReadTag(param, out e), e, ref err);
+            string e = unsupported;
+            return done(reader == null ? null : reader.ReadTag(param, out e), e, ref err);
         }
 
         public bool LockTag(LockTagParameter param, ref string err)
         {
-            string e;
-            return done(reader.LockTag(param, out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.LockTag(param, out e), e, ref err);
         }
 
         public bool KillTag(KillTagParameter param, ref string err)
         {
-            string e;
-            return done(reader.KillTag(param, out e), e, ref err);
+            string e = unsupported;
+            return done(reader != null && reader.KillTag(param, out e), e, ref err);
         }
 
         /// <summary>
@@ -168,8 +208,21 @@ namespace RFIDDemo
             try
             {
                 ProtocolVersion protocol;
-                Enum.TryParse(new ConfigFile().GetClientAttribute(ReaderName, "Protocol"), out protocol);
+                ConfigFile config = new ConfigFile();
+                Enum.TryParse(config.GetClientAttribute(ReaderName, "Protocol"), out protocol);
                 Protocol = SubProtocol = protocol;
+                module = null;
+                if (protocol == ProtocolVersion.VALLEZO)
+                {
+                    module = new BaseReader(ReaderName);
+                    return null;
+                }
+                if (protocol == ProtocolVersion.GRP)
+                {
+                    ProtocolVersion subProtocol;
+                    Enum.TryParse(config.GetClientAttribute(ReaderName, "SubProtocol"), out subProtocol);
+                    SubProtocol = subProtocol == ProtocolVersion.Unknown ? ProtocolVersion.LRP : subProtocol;
+                }
                 Type type = typeof(IReader).Assembly.GetType("ReaderAPI.Protocol." + protocol + ".Reader");
                 if (type == null)
                 {
