@@ -211,5 +211,13 @@ namespace RFIDDemo
             }
             return result;
         }
+
+        /// <summary>
+        /// The reader of the last Connect, for the configuration dialogs; null before it.
+        /// </summary>
+        public IReader Reader
+        {
+            get { return reader; }
+        }
     }
 }

@@ -83,6 +83,19 @@ namespace ReaderAPI.Tests
             Common.filterType = Filter_Type.FILTER_NULL;
         }
 
+        /// <summary>
+        /// Points Reader1, while disconnected, at a new stand-in of another protocol, for the
+        /// calls that LRP does not have.
+        /// </summary>
+        public void UseProtocol(string protocol)
+        {
+            StandIns[0].Dispose();
+            string connStr;
+            StandIns[0] = ReaderAPI.Tests.StandIns.Start(protocol, out connStr);
+            Common.DemoConfig.SetClientAttribute("Reader1", "Protocol", protocol);
+            Common.DemoConfig.SetClientAttribute("Reader1", "ConnStr", connStr);
+        }
+
         public void Dispose()
         {
             if (Ui(() => Get<ToolStripButton>("tBtnDisconn").Enabled))
@@ -165,6 +178,26 @@ namespace ReaderAPI.Tests
         {
             Click(dialog, button);
             finish();
+        }
+
+        /// <summary>
+        /// Clicks a button of an open dialog that answers with a message box; returns the box's
+        /// text (Mono keeps it in msgbox_text) and closes it.
+        /// </summary>
+        public string Answer(Form dialog, string button)
+        {
+            ManualResetEvent answered = new ManualResetEvent(false);
+            Form.BeginInvoke(new Action(() =>
+            {
+                click(dialog.Controls.Find(button, true)[0]);
+                answered.Set();
+            }));
+            Form box = null;
+            Assert.True(ReaderAPI.Tests.StandIns.WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f != dialog && f.Visible))) != null, 15000), "no message box opened");
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            Ui(() => box.Close());
+            Assert.True(answered.WaitOne(10000), "the click's handler did not return");
+            return text;
         }
 
         /// <summary>
