@@ -1,5 +1,3 @@
-using System;
-
 namespace ReaderAPI.Protocol.GRP
 {
     /// <summary>
@@ -18,16 +16,7 @@ namespace ReaderAPI.Protocol.GRP
         /// </summary>
         public byte[] GetMsgBuff()
         {
-            byte[] msgBuff = new byte[msgBody.Length + 5];
-            msgBuff[0] = head;
-            msgBuff[1] = (byte)(msgBody.Length + 3);
-            msgBuff[2] = address;
-            msgBuff[3] = (byte)msgType;
-            Array.Copy(msgBody, 0, msgBuff, 4, msgBody.Length);
-            byte[] covered = new byte[msgBuff.Length - 1];
-            Array.Copy(msgBuff, covered, covered.Length);
-            msgBuff[msgBuff.Length - 1] = LRP.CRCClass.GetCRC(covered);
-            return msgBuff;
+            return LRP.MessageFrame.GetFrame(head, address, msgType, msgBody);
         }
     }
 }

@@ -89,21 +89,13 @@ namespace ReaderAPI.Protocol.LRP
         }
 
         /// <summary>
-        /// The frame as sent; the length counts address, type, body and checksum.
+        /// The frame as sent, which also sets msgLength and crc.
         /// </summary>
         public byte[] GetMsgBuff()
         {
-            msgLength = (byte)(msgBody.Length + 3);
-            byte[] msgBuff = new byte[msgLength + 2];
-            msgBuff[0] = head;
-            msgBuff[1] = msgLength;
-            msgBuff[2] = address;
-            msgBuff[3] = (byte)msgType;
-            Array.Copy(msgBody, 0, msgBuff, 4, msgBody.Length);
-            byte[] covered = new byte[msgBuff.Length - 1];
-            Array.Copy(msgBuff, covered, covered.Length);
-            crc = CRCClass.GetCRC(covered);
-            msgBuff[msgBuff.Length - 1] = crc;
+            byte[] msgBuff = GetFrame(head, address, msgType, msgBody);
+            msgLength = msgBuff[1];
+            crc = msgBuff[msgBuff.Length - 1];
             return msgBuff;
         }
     }

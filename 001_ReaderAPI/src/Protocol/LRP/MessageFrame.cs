@@ -26,5 +26,23 @@ namespace ReaderAPI.Protocol.LRP
         #endregion
         
         #endregion
+
+        /// <summary>
+        /// A frame as sent: head, length (address, type, body and checksum), address, type, body,
+        /// checksum. GRP frames are built the same way.
+        /// </summary>
+        internal static Byte[] GetFrame(byte head, byte address, uint type, Byte[] body)
+        {
+            Byte[] frame = new byte[body.Length + 5];
+            frame[0] = head;
+            frame[1] = (byte)(body.Length + 3);
+            frame[2] = address;
+            frame[3] = (byte)type;
+            Array.Copy(body, 0, frame, 4, body.Length);
+            Byte[] covered = new byte[frame.Length - 1];
+            Array.Copy(frame, covered, covered.Length);
+            frame[frame.Length - 1] = CRCClass.GetCRC(covered);
+            return frame;
+        }
     }
 }
