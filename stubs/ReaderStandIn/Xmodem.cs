@@ -11,8 +11,8 @@ namespace ReaderStandIn
     /// Frames 5A | control bytes (TORRARIO's 00 01, none on ZALTAZO) | type (2; bit 0x20 of the
     /// high byte marks RS485) | address on RS485 | body length (2) | body | CRC-16/XMODEM (2) of
     /// all bytes between the header and the CRC. A reply has its request's type; a reply that is
-    /// a result gives 0 for success. Each protocol names its types in its own table. On a serial
-    /// line, frames addressed to another device go unanswered.
+    /// a result gives 0 for success. Each protocol names its types in its own table. On RS485,
+    /// frames not addressed to the device go unanswered.
     /// </summary>
     public abstract class XmodemSession : Session
     {
@@ -112,7 +112,7 @@ namespace ReaderStandIn
                     continue;
                 }
                 buffer.RemoveRange(0, frame.Length);
-                if (Rs485 && rs485 && frame[typeAt + 2] != device.Address)
+                if (Rs485 && (!rs485 || frame[typeAt + 2] != device.Address))
                 {
                     continue;
                 }

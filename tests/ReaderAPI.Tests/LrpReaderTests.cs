@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using ReaderAPI.Core;
 using ReaderAPI.EntityClass;
@@ -97,9 +98,8 @@ namespace ReaderAPI.Tests
         [Fact]
         public void ScanTidReportsTids()
         {
-            Assert.True(reader.ScanTID(0x4, true, 6, out err), err);
+            Assert.True(reader.ScanTID(0x4, false, 6, out err), err);
             Assert.True(StandIns.WaitFor(() => tags.Count > 0));
-            reader.Stop(out err);
             Assert.Equal(hex(tag(2).Tid), hex(tags.First().TID));
             Assert.Equal(hex(tag(2).Epc), hex(tags.First().EPC));
         }
@@ -112,6 +112,27 @@ namespace ReaderAPI.Tests
             reader.Stop(out err);
             Assert.DoesNotContain(tags, t => t.Antenna == 2);
             Assert.All(tags.Where(t => t.Antenna == 3), t => Assert.Equal(hex(tag(2).Epc), hex(t.EPC)));
+        }
+
+        [Fact]
+        public void OneRoundScansReportTheirAntennasOnceWithAntennasFromNineInGroupOne()
+        {
+            tag(2).Antennas |= 1u << 9;
+            Assert.True(reader.ScanEPC(0x205, false, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Count(t => t != null) == 4));
+            Assert.True(reader.TagInventory(new ScanTagParameter() { Antenna = 0x205, IsLoop = false }, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Count(t => t != null) == 8));
+            Thread.Sleep(1000);
+            Assert.Equal(new[] { 1, 1, 1, 1, 3, 3, 10, 10 }, tags.Where(t => t != null).Select(t => (int)t.Antenna).OrderBy(a => a));
+        }
+
+        [Fact]
+        public void TagCommandsActOnTheAntennaTheyName()
+        {
+            tag(2).Antennas = 1u << 9;
+            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x200, MemoryBank = MemoryBank.TIDMemory, MemoryBankLen = 6 }, out err);
+            Assert.Equal(new object[] { hex(tag(2).Tid), (byte)10 }, new object[] { hex(read.TID), read.Antenna });
+            Assert.True(reader.KillTag(new KillTagParameter() { Antenna = 0x1, KillPassword = tag(1).KillPassword, SelectTagParameter = selectEpc(tag(1)) }, out err), err);
         }
 
         [Fact]

@@ -46,17 +46,6 @@ namespace ReaderAPI.Tests
             Assert.Null(reader.ReaderInfoQuery(out err));
             Assert.Equal("不支持！", err);
         }
-
-        [Fact]
-        public void OnceSixteenAntennasAreSeenTagAccessSendsTheExtendedMask()
-        {
-            tag(1).Antennas = 1u << 8;
-            Assert.Equal(16, reader.GetPowerList(out err).Count);
-            Assert.True(reader.WriteTag(new WriteTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, WriteData = new byte[] { 1, 2 } }, out err), err);
-            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, MemoryBankLen = 1 }, out err);
-            Assert.Equal(new byte[] { 1, 2 }, read.UserData);
-            Assert.Equal(9, read.Antenna);
-        }
     }
 
     /// <summary>
@@ -174,6 +163,17 @@ namespace ReaderAPI.Tests
             Assert.True(StandIns.WaitFor(() => tags.Count > 0));
             Assert.Equal(9, tags.First().Antenna);
             Assert.Equal(hex(tag(2).Epc), hex(tags.First().EPC));
+        }
+
+        [Fact]
+        public void OnceSixteenAntennasAreSeenTagAccessSendsTheExtendedMask()
+        {
+            tag(1).Antennas = 1u << 8;
+            Assert.Equal(16, reader.GetPowerList(out err).Count);
+            Assert.True(reader.WriteTag(new WriteTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, WriteData = new byte[] { 1, 2 } }, out err), err);
+            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, MemoryBankLen = 1 }, out err);
+            Assert.Equal(new byte[] { 1, 2 }, read.UserData);
+            Assert.Equal(9, read.Antenna);
         }
 
         [Fact]
@@ -350,6 +350,8 @@ namespace ReaderAPI.Tests
             Assert.Equal(16, rs485.GetPowerList(out err).Count);
             Assert.True(rs485.TagInventory(new ScanTagParameter() { Antenna = 0x4, IsLoop = false }, out err), err);
             Assert.True(StandIns.WaitFor(() => rs485Tags.Count == 1));
+            standIn.Sessions.Last().Command("keepalive");
+            Assert.True(StandIns.WaitFor(() => standIn.Device.KeepAliveAnswer == 1));
 
             standIn.Device.Address = 4;
             standIn.Sessions.Last().Send(report(tag(0), 1, true));

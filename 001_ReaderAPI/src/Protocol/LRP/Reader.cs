@@ -223,6 +223,8 @@ namespace ReaderAPI.Protocol.LRP
             bool result = true;
             errStr = "";
             KillTag killTag = new KillTag(param);
+            if (!selectAntenna(param.Antenna, out errStr))
+                return false;
             if (!Send(killTag)){
                 errStr = killTag.ErrInfo;
                 result = false;
@@ -235,6 +237,8 @@ namespace ReaderAPI.Protocol.LRP
             bool result = true;
             errStr = "";
             LockTag lockTag = new LockTag(param);
+            if (!selectAntenna(param.Antenna, out errStr))
+                return false;
             if (!Send(lockTag))
             {
                 errStr = lockTag.ErrInfo;
@@ -277,14 +281,14 @@ namespace ReaderAPI.Protocol.LRP
 
         /// <summary>
         /// Starts the scan on a new thread and returns at once. True means only that the thread
-        /// started. With isLoop false, isStop is already set, so the worker exits at its first
-        /// check.
+        /// started. With isLoop false the worker makes one pass over the antennas.
         /// </summary>
         public bool ScanEPC(uint antenna, bool isLoop, out string errStr)
         {
             bool result = false;
             errStr = "";
-            isStop = !isLoop;
+            isStop = false;
+            this.isLoop = isLoop;
 
             try
             {
@@ -393,7 +397,7 @@ namespace ReaderAPI.Protocol.LRP
                         SwitchModuleGroup(0, out err);
                         twogroup = false;
                     }
-                }while (!isStop);
+                }while (!isStop && isLoop);
             }
             catch (Exception ex){
             }
@@ -403,7 +407,8 @@ namespace ReaderAPI.Protocol.LRP
         {
             bool result = false;
             errStr = "";
-            isStop = !isLoop;
+            isStop = false;
+            this.isLoop = isLoop;
 
             try
             {
@@ -527,7 +532,7 @@ namespace ReaderAPI.Protocol.LRP
                 i = i % antennaConfig.Count;
                 ant = antennaConfig[i];
             }
-            while (!isStop);
+            while (!isStop && (isLoop || i != 0));
         }
 
         public bool SetComParameter(BaudRate baudRate, out string errStr)
@@ -612,9 +617,10 @@ namespace ReaderAPI.Protocol.LRP
         {
             bool result = false;
             errStr = "";
-            // With isLoop false, isStop starts true. The normal-mode loop then breaks before
-            // sending anything, while fast mode still sends once.
-            isStop = !param.IsLoop;
+            // With IsLoop false the real-time loop makes one pass over the antennas; fast mode
+            // sends once either way.
+            isStop = false;
+            isLoop = param.IsLoop;
 
             try
             {
@@ -790,7 +796,7 @@ namespace ReaderAPI.Protocol.LRP
                     }
                 }
 
-            } while (!isStop);
+            } while (!isStop && (isLoop || i != 0));
         }
 
         public bool EpcMatch(byte[] epc, out string errStr)
@@ -805,6 +811,8 @@ namespace ReaderAPI.Protocol.LRP
             bool result = true;
             errStr = "";
             WriteTagBlock writeTag = new WriteTagBlock(param);
+            if (!selectAntenna(param.Antenna, out errStr))
+                return false;
             if (!Send(writeTag)) {
                 errStr = writeTag.ErrInfo;
                 result = false;
@@ -854,9 +862,12 @@ namespace ReaderAPI.Protocol.LRP
             errStr = "";
             RxdTagData rxd = null;
             ReadTag readTag = new ReadTag(param);
+            if (!selectAntenna(param.Antenna, out errStr))
+                return null;
             if (Send(readTag))
             {
                 rxd = readTag.ReceivedMessage.TagData;
+                rxd.Antenna += (byte)(group * 8);
             }
             else
             {
@@ -1026,6 +1037,32 @@ namespace ReaderAPI.Protocol.LRP
         }
         #endregion
 
+        /// <summary>
+        /// Makes the lowest antenna of the mask the work antenna, in its module group as the scans
+        /// do, so that a tag command acts on the antenna it names; an empty mask keeps the current
+        /// one.
+        /// </summary>
+        private bool selectAntenna(uint antenna, out string errStr)
+        {
+            errStr = "";
+            for (byte ant = 0; ant < 16; ant++)
+            {
+                if ((antenna & 1 << ant) > 0)
+                {
+                    if (ant / 8 != group && !SwitchModuleGroup((byte)(ant / 8), out errStr))
+                        return false;
+                    WorkAntennaConfig wac = new WorkAntennaConfig((byte)(ant % 8));
+                    if (!Send(wac))
+                    {
+                        errStr = wac.ErrInfo;
+                        return false;
+                    }
+                    return true;
+                }
+            }
+            return true;
+        }
+
         public bool SwitchModuleGroup(byte group, out string errStr)
         {
             bool result = true;
@@ -1097,6 +1134,7 @@ namespace ReaderAPI.Protocol.LRP
 
         private bool inventoryEnd;
         private volatile bool isStop;
+        private volatile bool isLoop;
 
         void Reader_OnMessageNotificationReceived(BaseReader reader, IMessageNotification msg)
         {
@@ -1126,9 +1164,10 @@ namespace ReaderAPI.Protocol.LRP
                 }
                 else
                 {
-                    // The module reports antennas from zero, and events report them from one. For
-                    // example, a module antenna value of 0 is raised as antenna 1.
-                    rxdTag.Antenna = (byte)(fi.ReceivedMessage.Antenna + 1);
+                    // The module reports antennas from zero, and events report them from one, from
+                    // 9 while group 1 is selected. For example, a module antenna value of 0 is
+                    // raised as antenna 1, or 9 in group 1.
+                    rxdTag.Antenna = (byte)(fi.ReceivedMessage.Antenna + 1 + group * 8);
                     rxdTag.EPC = fi.ReceivedMessage.EPC;
                     rxdTag.RSSI = fi.ReceivedMessage.RSSI;
                 }
@@ -1143,7 +1182,7 @@ namespace ReaderAPI.Protocol.LRP
             {
                 RxdTagData rxdTag = new RxdTagData();
                 RxdRealTimeInventory fi = msg as RxdRealTimeInventory;
-                rxdTag.Antenna = (byte)(fi.ReceivedMessage.Antenna + 1);
+                rxdTag.Antenna = (byte)(fi.ReceivedMessage.Antenna + 1 + group * 8);
                 rxdTag.EPC = fi.ReceivedMessage.EPC;
                 rxdTag.RSSI = fi.ReceivedMessage.RSSI;
 
@@ -1157,7 +1196,7 @@ namespace ReaderAPI.Protocol.LRP
             {
                 RxdTagData rxdTag = new RxdTagData();
                 RealTimeInventory fi = msg as RealTimeInventory;
-                rxdTag.Antenna = (byte)(fi.ReceivedMessage.Antenna + 1);
+                rxdTag.Antenna = (byte)(fi.ReceivedMessage.Antenna + 1 + group * 8);
                 rxdTag.EPC = fi.ReceivedMessage.EPC;
                 rxdTag.RSSI = fi.ReceivedMessage.RSSI;
 
@@ -1178,7 +1217,7 @@ namespace ReaderAPI.Protocol.LRP
                     inventoryEnd = true;
                     return;
                 }
-                rxdTag.Antenna = (byte)(sti.ReceivedMessage.Antenna + 1);
+                rxdTag.Antenna = (byte)(sti.ReceivedMessage.Antenna + 1 + group * 8);
                 rxdTag.EPC = sti.ReceivedMessage.EPC;
                 rxdTag.RSSI = sti.ReceivedMessage.RSSI;
 
@@ -1203,6 +1242,10 @@ namespace ReaderAPI.Protocol.LRP
                 }
                 else
                 {
+                    if (readTag.ReceivedMessage.TagData != null)
+                    {
+                        readTag.ReceivedMessage.TagData.Antenna += (byte)(group * 8);
+                    }
                     if (OnTagDataReceived != null)
                     {
                         OnTagDataReceived(reader.ReaderName, readTag.ReceivedMessage.TagData);
@@ -1236,27 +1279,25 @@ namespace ReaderAPI.Protocol.LRP
             if (msg is ReadTag)
             {
                 ReadTag readTag = (ReadTag)msg;
-                bool result = base.Send(msg);
-                if (result)
+                bool result;
+                lock (lockEvent)
                 {
-                    lock (lockEvent)
-                    {
-                        lock (lockinfo){
-                            // The messageInfo is published only after base.Send returns true. A
-                            // reply that arrives before this assignment finds info null and is
-                            // neither counted nor raised as an event.
-                            info = new messageInfo();
-                            info.msg = readTag;
-                            info.ev = new AutoResetEvent(false);
-                        }
-                        // Blocks the sending thread until the notification handler has counted
-                        // TagCount ReadTag replies, or until msg.Timeout elapses. The outer
-                        // lockEvent serializes ReadTag sends, so only one messageInfo is live at a
-                        // time and replies can't be credited to the wrong request.
+                    lock (lockinfo){
+                        // The messageInfo is published before the frame goes out, so that every
+                        // reply finds it.
+                        info = new messageInfo();
+                        info.msg = readTag;
+                        info.ev = new AutoResetEvent(false);
+                    }
+                    result = base.Send(msg);
+                    // Blocks the sending thread until the notification handler has counted
+                    // TagCount ReadTag replies, or until msg.Timeout elapses. The outer
+                    // lockEvent serializes ReadTag sends, so only one messageInfo is live at a
+                    // time and replies can't be credited to the wrong request.
+                    if (result)
                         info.ev.WaitOne(msg.Timeout, true);
-                        lock (lockinfo){
-                            info = null;
-                        }
+                    lock (lockinfo){
+                        info = null;
                     }
                 }
                 return result;

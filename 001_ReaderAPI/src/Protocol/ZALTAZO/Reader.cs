@@ -55,12 +55,11 @@ namespace ReaderAPI.Protocol.ZALTAZO
                 }
             }
             // The reader expects its keep-alive to be answered with the same serial number it
-            // sent; the reply is sent through base.Send, which skips the RS-485 address stamping
-            // done in this class's Send.
+            // sent, addressed as every frame this class sends.
             if (msg is MsgRxdKeepAlive)
             {
                 MsgKeepAlive keepAliveMsg = new MsgKeepAlive(((msg as MsgRxdKeepAlive).ReceivedMessage.MsgSerialNumber));
-                base.Send(keepAliveMsg);
+                Send(keepAliveMsg);
             }
 
             if (msg is MsgRxdTagData)
@@ -207,6 +206,12 @@ namespace ReaderAPI.Protocol.ZALTAZO
             if (Send(msgQuery))
             {
                 powerList = msgQuery.ReceivedMessage.PowerList;                
+                // 16 or more power entries switch kill, lock, write and read to the extended
+                // antenna form.
+                if (powerList.Count >= 16)
+                {
+                    is16Port = true;
+                }
             }
             else
             {
@@ -248,9 +253,9 @@ namespace ReaderAPI.Protocol.ZALTAZO
             par.KillPassword = param.KillPassword;
             par.SelectTagParameter = param.SelectTagParameter;
             MsgKillTag msgConfig;
-            // is16Port is never set to true in this class, so as shown, kill, lock, write and read
-            // always use the single-byte antenna form. ScanEPC, ScanTID and TagInventory instead
-            // choose the form by antenna > 255.
+            // is16Port is set once a power or capability query has shown 16 antennas; until then
+            // kill, lock, write and read use the single-byte antenna form. ScanEPC, ScanTID and
+            // TagInventory instead choose the form by antenna > 255.
             if (is16Port)
             {
                 // Example: Antenna 0x0301 gives exAntenna 0x03, while the base field holds 0x01.
@@ -591,6 +596,10 @@ namespace ReaderAPI.Protocol.ZALTAZO
             if (Send(msgQuery))
             {
                 rtInfo.AntennaCount = msgQuery.ReceivedMessage.AntennaCount;
+                if (rtInfo.AntennaCount >= 16)
+                {
+                    is16Port = true;
+                }
                 rtInfo.FreqList = msgQuery.ReceivedMessage.FreqList;
                 rtInfo.MaxPower = msgQuery.ReceivedMessage.MaxPower;
                 rtInfo.MinPower = msgQuery.ReceivedMessage.MinPower;
@@ -1016,7 +1025,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
         #endregion
 
         /// <summary>
-        /// Never changed in this class; it stays false.
+        /// Set by GetPowerList or GetRfidCapability when the reader has 16 antennas.
         /// </summary>
         private bool is16Port = false;
         private byte group = 0;
