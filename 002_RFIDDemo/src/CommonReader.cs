@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using ReaderAPI;
 using ReaderAPI.Core;
 using ReaderAPI.EntityClass;
@@ -12,7 +13,8 @@ namespace RFIDDemo
     /// Client's protocol, ReaderAPI.Protocol.&lt;Protocol&gt;.Reader, which takes its port from
     /// the file, so a connection edited in FormConn counts from the next Connect. Every other call
     /// goes to that reader; err is set only when the call fails. A VALLEZO module has no reader
-    /// class: it is connected through BaseReader, and the calls it has no message for fail.
+    /// class: it is connected through BaseReader, its GPI list is empty, and the calls it has no
+    /// message for fail.
     /// </summary>
     public class CommonReader
     {
@@ -81,20 +83,26 @@ namespace RFIDDemo
             string e;
             if (module != null)
             {
+                // Connect sends GetPortNumber; its reply also comes, from another thread, as a
+                // notification.
+                GetPortNumber ports = null;
+                MessageNotificationReceivedHandle count = (r, n) => ports = ports ?? n as GetPortNumber;
+                module.OnMessageNotificationReceived += count;
                 try
                 {
                     module.Connect();
-                    GetPortNumber ports = new GetPortNumber();
-                    if (module.Send(ports))
-                    {
-                        PortNum = ports.ReceivedMessage.portNumber;
-                    }
+                    SpinWait.SpinUntil(() => ports != null, 5000);
+                    PortNum = ports.ReceivedMessage.portNumber;
                     return true;
                 }
                 catch (Exception ex)
                 {
                     err = ex.Message;
                     return false;
+                }
+                finally
+                {
+                    module.OnMessageNotificationReceived -= count;
                 }
             }
             if (!done(reader.Connect(out e), e, ref err))
@@ -126,12 +134,12 @@ namespace RFIDDemo
         }
 
         /// <summary>
-        /// null when the query fails.
+        /// null when the query fails; empty for a VALLEZO module, which has no GPI.
         /// </summary>
         public Dictionary<byte, byte> GetGpiLevel(ref string err)
         {
             string e = unsupported;
-            return done(reader == null ? null : reader.GetGpiLevel(out e), e, ref err);
+            return module != null ? new Dictionary<byte, byte>() : done(reader == null ? null : reader.GetGpiLevel(out e), e, ref err);
         }
 
         /// <summary>

@@ -45,16 +45,21 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
-        public void AVallezoModuleShowsItsPortsAsAntennas()
+        public void AVallezoModuleShowsItsPortsAsAntennasAndOneThatIsNotThereFails()
         {
             reader1On("VALLEZO");
-            Common.IsSingleReader = false;
             w.Click("tBtnConn");
+            Assert.Equal("运行消息：建立连接成功！", w.Message);
             Assert.Equal(4, Common.Reader.PortNum);
             Assert.True(w.Ui(() => w.Get<CheckBox>("ckbAnt14").Visible && !w.Get<CheckBox>("ckbAnt15").Visible));
             string err = "";
             Assert.False(Common.Reader.ScanEPC(1, true, ref err));
             Assert.Equal("不支持的指令", err);
+
+            w.Click("tBtnDisconn");
+            w.StandIns[0].Dispose();
+            w.Click("tBtnConn");
+            Assert.StartsWith("运行消息：建立连接失败：连接 127.0.0.1:", w.Message);
         }
     }
 }
