@@ -92,7 +92,10 @@ namespace ReaderStandIn
                     device.EpcMatch = null;
                     break;
                 case 0x71:
-                    device.BaudRate = data[0];
+                    if (data[0] == 0x03 || data[0] == 0x04)
+                    {
+                        device.BaudRate = data[0];
+                    }
                     reply(new[] { data[0] == 0x03 || data[0] == 0x04 ? Success : BadParameter });
                     break;
                 case 0x73:

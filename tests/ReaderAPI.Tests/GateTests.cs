@@ -118,7 +118,10 @@ namespace ReaderAPI.Tests
 
             gate.ReaderProtocolVer = ProtocolVersion.ZALTAZO;
             Assert.Equal(ProtocolVersion.ZALTAZO, gate.ReaderProtocolVer);
-            Assert.Equal(16, gate.GetPowerList(out err)[1].Count);
+            Assert.True(gate.SetPowerList(new Dictionary<byte, Dictionary<byte, byte>>() { { 1, new Dictionary<byte, byte>() { { 1, 25 } } }, { 2, new Dictionary<byte, byte>() { { 1, 15 } } } }, out err), err);
+            power = gate.GetPowerList(out err);
+            Assert.Equal(16, power[1].Count);
+            Assert.Equal(new[] { 25, 15 }, new[] { (int)power[1][1], power[2][1] });
         }
 
         [Fact]

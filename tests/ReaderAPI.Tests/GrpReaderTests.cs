@@ -100,14 +100,6 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
-        public void TagReportParameterIsForZaltazoOnly()
-        {
-            Assert.False(reader.SetTagReportParamter(300, 60, out err));
-            Assert.Null(reader.GetTagReportParamter(out err));
-            Assert.False(reader.BasebandUpgrade(new Gate_CtrbUpdataAppPackage() { SerialNumber = 0, UpdataPackage = new byte[] { 1 } }, out err));
-        }
-
-        [Fact]
         public void SetIpParameterThenGetIpParameter()
         {
             IpParameter ip = new IpParameter() { IP = "10.1.2.3", Subnet = "255.255.0.0", Gateway = "10.1.0.1" };

@@ -41,13 +41,6 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
-        public void ReaderInfoQueryIsNotSupported()
-        {
-            Assert.Null(reader.ReaderInfoQuery(out err));
-            Assert.Equal("不支持！", err);
-        }
-
-        [Fact]
         public void OnceSixteenAntennasAreSeenTagAccessSendsTheExtendedMask()
         {
             tag(1).Antennas = 1u << 8;

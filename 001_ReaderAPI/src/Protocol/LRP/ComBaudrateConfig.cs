@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 串口设置的命令类
+    /// configure the serial communication baud rate
     /// </summary>
     public class ComBaudrateConfig : BaseMessage
     {

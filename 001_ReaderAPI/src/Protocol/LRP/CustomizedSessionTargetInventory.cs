@@ -5,6 +5,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 自定义Session Target方式的盘点命令类
+    /// customized session state target inventory
     /// </summary>
     public class CustomizedSessionTargetInventory : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 工作频段设置的命令类
+    /// config the reader working frequency range
     /// </summary>
     public class FrequencyConfig : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 查询频段的命令类
+    /// query the reader's current configured working frequency range
     /// </summary>
     public class FrequencyQuery : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// GPI电平查询的命令类
+    /// querry the reader's GPI input port current state
     /// </summary>
     public class GpiQuery : BaseMessage
     {

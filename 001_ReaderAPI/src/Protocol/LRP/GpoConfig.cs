@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 输出控制的命令类
+    /// configure the reader's GPO output port state(high or low)
     /// </summary>
     public class GpoConfig : BaseMessage
     {

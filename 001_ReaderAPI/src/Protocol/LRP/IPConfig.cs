@@ -5,6 +5,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 设置IP的命令类
+    /// configure the reader's IP parameter(IP address,mask,gateway IP address,IP port)
     /// </summary>
     public class IPConfig : BaseMessage
     {

@@ -5,6 +5,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 查询IP的命令类
+    /// querry the reader's IP configuration parameter
     /// </summary>
     public class IPQuery : BaseMessage
     {

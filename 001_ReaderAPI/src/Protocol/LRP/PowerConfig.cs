@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 设置每个天线功率的命令类
+    /// config the reader's antenna indexed by m (default is m = 1)'s output power
     /// </summary>
     public class PowerConfig : BaseMessage
     {

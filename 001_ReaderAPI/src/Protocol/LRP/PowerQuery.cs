@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 查询每个天线功率的命令类
+    /// query the reader's antenna indexed by m (default is m = 1)'s power information that has been set(same with the param passed to command PowerConfig)
     /// </summary>
     public class PowerQuery : BaseMessage
     {

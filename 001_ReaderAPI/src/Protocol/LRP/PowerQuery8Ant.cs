@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 查询每个天线功率的命令类
+    /// config the reader's 8 antenna's output power
     /// </summary>
     public class PowerQuery8Ant : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 设置读写器地址的命令类
+    /// config the reader address
     /// </summary>
     public class ReaderAddressConfig : BaseMessage
     {

@@ -5,6 +5,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 实时按圈盘点的命令类
+    /// real time inventory start
     /// </summary>
     public class RealTimeInventory : BaseMessage
     {

@@ -1,6 +1,7 @@
 namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
+    /// reset the reader,to make reader restart
     /// No reply is expected for this command.
     /// </summary>
     public class ResetReader : BaseMessage

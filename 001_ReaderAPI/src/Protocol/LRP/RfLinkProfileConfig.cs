@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 射频链路设置的命令类
+    /// configure the reader's communication link type
     /// </summary>
     public class RfLinkProfileConfig : BaseMessage
     {

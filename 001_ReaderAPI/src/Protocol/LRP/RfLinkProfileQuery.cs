@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 查询射频链路参数的命令类
+    /// query the reader's communication link type
     /// </summary>
     public class RfLinkProfileQuery : BaseMessage
     {

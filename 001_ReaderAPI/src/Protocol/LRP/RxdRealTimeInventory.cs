@@ -5,6 +5,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 处理盘点中接收到的标签数据类
+    /// receive real time inventory tag data
     /// </summary>
     public class RxdRealTimeInventory : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 实时按圈盘点错误类
+    /// receive real time inventory error
     /// </summary>
     public class RxdRealTimeInventoryError : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 设置工作天线的命令类
+    /// config the reader's working antenna
     /// </summary>
     public class WorkAntennaConfig : BaseMessage
     {

@@ -4,6 +4,7 @@ namespace ReaderAPI.Protocol.LRP
 {
     /// <summary>
     /// 查询工作天线的命令类
+    /// query the reader's current working antenna
     /// </summary>
     public class WorkAntennaQuery : BaseMessage
     {
