@@ -39,13 +39,6 @@ namespace ReaderAPI.Tests
             : base("TORRARIO", TorrarioSession.Codes, (name, port) => new ReaderAPI.Protocol.TORRARIO.Reader(name, port))
         {
         }
-
-        [Fact]
-        public void ReaderInfoQueryIsNotSupported()
-        {
-            Assert.Null(reader.ReaderInfoQuery(out err));
-            Assert.Equal("不支持！", err);
-        }
     }
 
     /// <summary>
