@@ -54,14 +54,6 @@ namespace RFIDDemo
         }
 
         /// <summary>
-        /// 当前模块组
-        /// </summary>
-        public byte Group
-        {
-            get { return reader == null ? (byte)0 : reader.Group; }
-        }
-
-        /// <summary>
         /// The reader's tags, raised on a thread of the reader.
         /// </summary>
         public event TagDataReceivedHandle OnTagDataReceived;

@@ -345,10 +345,10 @@ namespace RFIDDemo
                 // therefore count every received record, including dropped ones.
                 this.totalCount++;
                 bool isNewTag = true;
-                // Antenna numbers from the second reader group are shifted up by 8, so with Group
-                // 1 antenna 3 becomes 11. The result doubles as a column offset: column 3 + n is
-                // ANTn (3 + 1 = column 4 = ANT1, 3 + 11 = column 14 = ANT11).
-                byte antgroup = (byte)(tagData.Antenna + Common.Readers[readerName].Group * 8);
+                // The reader counts antennas of the second module group from 9. The antenna
+                // doubles as a column offset: column 3 + n is ANTn (3 + 1 = column 4 = ANT1,
+                // 3 + 11 = column 14 = ANT11).
+                byte antgroup = tagData.Antenna;
                 
                 string epc = Util.ConvertByteArrayToHexWordString(tagData.EPC);
           

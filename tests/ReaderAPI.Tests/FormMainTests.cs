@@ -80,8 +80,7 @@ namespace ReaderAPI.Tests
         }
 
         /// <summary>
-        /// Connects, scans EPCs on antenna 1 until its two tags are in the table, and stops. The
-        /// reader's work antenna stays antenna 1 for the tag commands that follow.
+        /// Connects, scans EPCs on antenna 1 until its two tags are in the table, and stops.
         /// </summary>
         private void scanTags()
         {
@@ -268,9 +267,15 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
-        public void WriteEpcWritesTheSelectedTag()
+        public void WriteEpcWritesTheSelectedTagOnTheAntennaThatReadIt()
         {
-            scanTags();
+            tag(1).Antennas = 1u << 9;
+            Common.DemoConfig.SetAntennaNode("Reader1", "201");
+            w.Click("tBtnConn");
+            w.Click("tBtnScanEPC");
+            Assert.True(waitFor(() => w.RowCount == 2));
+            w.Click("tBtnStop");
+            Assert.Equal("10", w.Cell(epc(1), "ANT10"));
             w.Select(epc(1));
             w.Click("tBtnWriteEPC");
             Assert.True(w.Ui(() => w.Get<Panel>("pTagAccess").Visible && w.Get<GroupBox>("gbWriteEPC").Visible));
