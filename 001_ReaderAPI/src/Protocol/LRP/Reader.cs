@@ -867,7 +867,6 @@ namespace ReaderAPI.Protocol.LRP
             if (Send(readTag))
             {
                 rxd = readTag.ReceivedMessage.TagData;
-                rxd.Antenna += (byte)(group * 8);
             }
             else
             {
@@ -1233,6 +1232,10 @@ namespace ReaderAPI.Protocol.LRP
                 // The incoming frame does not carry the request parameters, so they are copied
                 // from the pending request before TagData is used.
                 readTag.readParam = info.msg.readParam;
+                if (readTag.ReceivedMessage.TagData != null)
+                {
+                    readTag.ReceivedMessage.TagData.Antenna += (byte)(group * 8);
+                }
                 // When IsReturn is true the data goes back to the synchronous caller through the
                 // pending message; otherwise it is raised as a tag event, as the scan loops
                 // expect.
@@ -1242,10 +1245,6 @@ namespace ReaderAPI.Protocol.LRP
                 }
                 else
                 {
-                    if (readTag.ReceivedMessage.TagData != null)
-                    {
-                        readTag.ReceivedMessage.TagData.Antenna += (byte)(group * 8);
-                    }
                     if (OnTagDataReceived != null)
                     {
                         OnTagDataReceived(reader.ReaderName, readTag.ReceivedMessage.TagData);
