@@ -76,6 +76,17 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
+        public void TagCommandsActOnTheAntennaTheyNameAfterAScan()
+        {
+            Assert.True(reader.ScanEPC(0x4, false, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Any()));
+            reader.Stop(out err);
+            Thread.Sleep(500);
+            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x2, MemoryBank = MemoryBank.TIDMemory, MemoryBankLen = 6 }, out err);
+            Assert.Equal(hex(tag(0).Tid), hex(read.TID));
+        }
+
+        [Fact]
         public void EpcMatchKeepsAccessToTheMatchedTag()
         {
             Assert.True(reader.EpcMatch(tag(1).Epc, out err), err);

@@ -148,6 +148,20 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
+        public void FastInventoryOverBothGroupsThenScanEpcReportEachTagOnItsAntenna()
+        {
+            tag(2).Antennas = 1u << 9;
+            reader.inventoryParam.inventoryMode = InventoryMode.FastInventoryMode;
+            // A caller's handler that takes its time, as a window's does, keeps reports waiting.
+            reader.OnTagDataReceived += (name, t) => Thread.Sleep(100);
+            Assert.True(reader.TagInventory(new ScanTagParameter() { Antenna = 0x201 }, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Count(t => t.IsEnd) == 2));
+            Assert.True(reader.ScanEPC(0x1, false, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Count(t => t != null && !t.IsEnd) == 5));
+            Assert.Equal(new[] { 1, 1, 10, 1, 1 }, tags.Where(t => t != null && !t.IsEnd).Select(t => (int)t.Antenna));
+        }
+
+        [Fact]
         public void WriteTagThenReadTagGivesTheWrittenUserData()
         {
             byte[] data = { 0xCA, 0xFE, 0xBA, 0xBE };

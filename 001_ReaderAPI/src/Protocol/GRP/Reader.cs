@@ -396,6 +396,8 @@ namespace ReaderAPI.Protocol.GRP
 
             if (SubProtocolVer == ProtocolVersion.LRP)
             {
+                if (!selectAntenna(param.Antenna, out errStr))
+                    return false;
                 ReaderAPI.Protocol.LRP.KillTag k = new ReaderAPI.Protocol.LRP.KillTag(param);
                 Gate_PassingMessages wrap = new Gate_PassingMessages(ProtocolVersion.LRP, 0x01, k);
                 if (!this.Send(wrap))
@@ -444,6 +446,8 @@ namespace ReaderAPI.Protocol.GRP
 
             if (SubProtocolVer == ProtocolVersion.LRP)
             {
+                if (!selectAntenna(param.Antenna, out errStr))
+                    return false;
                 ReaderAPI.Protocol.LRP.LockTag l = new ReaderAPI.Protocol.LRP.LockTag(param);
                 Gate_PassingMessages wrap = new Gate_PassingMessages(ProtocolVersion.LRP, 0x01, l);
                 if (!this.Send(wrap))
@@ -1168,6 +1172,8 @@ namespace ReaderAPI.Protocol.GRP
 
             if (SubProtocolVer == ProtocolVersion.LRP)
             {
+                if (!selectAntenna(param.Antenna, out errStr))
+                    return false;
                 ReaderAPI.Protocol.LRP.WriteTagBlock wtb = new ReaderAPI.Protocol.LRP.WriteTagBlock(param);
                 Gate_PassingMessages wrap = new Gate_PassingMessages(ProtocolVersion.LRP, 0x01, wtb);
                 if (this.Send(wrap))
@@ -1376,6 +1382,30 @@ namespace ReaderAPI.Protocol.GRP
         }
 
         /// <summary>
+        /// Makes the lowest antenna of the mask the LRP work antenna through the gate, as scanEPC
+        /// does, so that a tag command acts on the antenna it names; an empty mask keeps the
+        /// current one.
+        /// </summary>
+        private bool selectAntenna(uint antenna, out string errStr)
+        {
+            errStr = "";
+            for (byte ant = 0; ant < 8; ant++)
+            {
+                if ((antenna & 1 << ant) > 0)
+                {
+                    Gate_PassingMessages w = new Gate_PassingMessages(ProtocolVersion.LRP, 0x01, new ReaderAPI.Protocol.LRP.WorkAntennaConfig(ant));
+                    if (!this.Send(w))
+                    {
+                        errStr = w.ErrInfo;
+                        return false;
+                    }
+                    return true;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Not supported by the gate, as SetEpcBasebandParameter.
         /// </summary>
         public bool SwitchModuleGroup(byte group, out string errStr)
@@ -1439,6 +1469,8 @@ namespace ReaderAPI.Protocol.GRP
             RxdTagData tag = null;
             if (SubProtocolVer == ProtocolVersion.LRP)
             {
+                if (!selectAntenna(param.Antenna, out errStr))
+                    return null;
                 ReaderAPI.Protocol.LRP.ReadTag rt = new ReaderAPI.Protocol.LRP.ReadTag(param);
                 Gate_PassingMessages wrap = new Gate_PassingMessages(ProtocolVersion.LRP, 0x01, rt);
                 if (this.Send(wrap))

@@ -361,7 +361,9 @@ namespace ReaderAPI.Protocol.LRP
                         WorkAntennaConfig wac;
                         // Group 1 is selected once, at the first antenna of 8 or above, and
                         // restored to group 0 after each pass. This relies on the ascending order
-                        // of the list.
+                        // of the list. Group 0 is selected first if a tag command left group 1.
+                        if (ant < 8 && group != 0)
+                            SwitchModuleGroup(0, out err);
                         if (ant >= 8 && twogroup == false)
                         {
                             SwitchModuleGroup(1, out err);
@@ -766,7 +768,8 @@ namespace ReaderAPI.Protocol.LRP
                     param.Repeat = inventoryParam.repeatTimes;
 
                     // The cast to byte keeps only antennas 0–7 of the mask. The high byte is sent
-                    // separately, after switching to group 1.
+                    // separately, after switching to group 1 once group 0's round has ended, since
+                    // reports are counted in the group selected when they are handled.
                     FastInventory fi = new FastInventory((byte)scanTag.Antenna, param);
                     fi.IsReturn = false;
 
@@ -776,7 +779,10 @@ namespace ReaderAPI.Protocol.LRP
                         {
                             SwitchModuleGroup(0, out err);
                             Thread.Sleep(50);
+                            inventoryEnd = false;
                             Send(fi);
+                            for (int count = 0; !inventoryEnd && count < fi.Timeout / 10; count++)
+                                Thread.Sleep(10);
                         }
                         if ((scanTag.Antenna & 0xFF00) > 0)
                         {
@@ -1160,6 +1166,7 @@ namespace ReaderAPI.Protocol.LRP
                 if (fi.ReceivedMessage.ReadTime > 0)
                 {
                     rxdTag.IsEnd = true;
+                    inventoryEnd = true;
                 }
                 else
                 {
