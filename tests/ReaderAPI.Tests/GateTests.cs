@@ -241,5 +241,13 @@ namespace ReaderAPI.Tests
             Assert.Equal(5, raised.Count);
             Assert.Empty(tags);
         }
+
+        [Fact]
+        public void SetIPRefusesAMissingAddress()
+        {
+            Gate_IpParameter ip = new Gate_IpParameter() { IP = "10.1.2.3", Subnet = "255.255.0.0", Port = 4002 };
+            Assert.Throws<FormatException>(() => gate.Gate_Ctrb_SetIP(ip, out err));
+            Assert.Equal(new byte[] { 192, 168, 1, 116 }, standIn.Device.Ip);
+        }
     }
 }

@@ -325,5 +325,13 @@ namespace ReaderAPI.Tests
             rs485.Stop(out err);
             rs485.Disconnect(out err);
         }
+
+        [Fact]
+        public void SetIpParameterRefusesAMalformedAddress()
+        {
+            IpParameter ip = new IpParameter() { IP = "10.1.2", Subnet = "255.255.0.0", Gateway = "10.1.0.1" };
+            Assert.Throws<FormatException>(() => reader.SetIpParameter(ip, out err));
+            Assert.Equal(new byte[] { 192, 168, 1, 116 }, standIn.Device.Ip);
+        }
     }
 }

@@ -69,6 +69,23 @@ namespace ReaderAPI.Tests
             Assert.Equal(30, module.Power[2]);
         }
 
+        /// <summary>
+        /// Replies that arrive in one chunk: one whose result byte is an error code, and two in
+        /// the short layout, too short to hold a body, read as failed.
+        /// </summary>
+        [Fact]
+        public void FailedRepliesReadAsFailed()
+        {
+            List<BaseMessage> replies = new List<BaseMessage>();
+            reader.OnMessageNotificationReceived += (r, n) => replies.Add(n as BaseMessage);
+            Assert.True(reader.Connect());
+            standIn.Sessions[0].Send(VallezoSession.Frame(0x0C, new byte[] { 5 }).Concat(VallezoSession.Frame(0x0A, new byte[0], true)).Concat(VallezoSession.Frame(0x0B, new byte[0], true)).ToArray());
+            Assert.True(StandIns.WaitFor(() => replies.Count == 4));
+            Assert.Equal(new[] { "StopRead", "FactoryReset", "ReStart" }, replies.Skip(1).Select(m => m.GetType().Name));
+            Assert.All(replies.Skip(1), m => Assert.Equal(MsgStatusCode.Failed, m.StatusCode));
+            Assert.Equal(new[] { "VALLEZO05", "VALLEZO", "VALLEZO" }, replies.Skip(1).Select(m => m.ErrInfo));
+        }
+
         private static IProcess decode()
         {
             return (IProcess)Activator.CreateInstance(typeof(BaseMessage).Assembly.GetType("ReaderAPI.Protocol.VALLEZO.Decode"), true);

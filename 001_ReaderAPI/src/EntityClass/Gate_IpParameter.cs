@@ -36,8 +36,8 @@ namespace ReaderAPI.EntityClass
         }
 
         /// <summary>
-        /// Same layout as setData. If an address part fails, the bytes already written are kept and
-        /// the port bytes stay zero.
+        /// Same layout as setData. Throws a FormatException when an address is null or is not four
+        /// numbers from 0 to 255.
         /// </summary>
         internal byte[] getData()
         {
@@ -50,16 +50,22 @@ namespace ReaderAPI.EntityClass
                     data[i] = byte.Parse(str);
                     i++;
                 }
+                if (i != 4)
+                    throw new FormatException();
                 foreach (string str in Subnet.Split(new char[] { '.' }))
                 {
                     data[i] = byte.Parse(str);
                     i++;
                 }
+                if (i != 8)
+                    throw new FormatException();
                 foreach (string str in Gateway.Split(new char[] { '.' }))
                 {
                     data[i] = byte.Parse(str);
                     i++;
                 }
+                if (i != 12)
+                    throw new FormatException();
 
                 // High byte first, matching the order setData reads.
                 data[i] = (byte)(this.Port >> 8);
@@ -67,7 +73,10 @@ namespace ReaderAPI.EntityClass
                 data[i] = (byte)(this.Port & 0xFF);
                 i++;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                throw new FormatException("IP参数格式错误：" + IP + "/" + Subnet + "/" + Gateway, ex);
+            }
             return data;
         }
     }

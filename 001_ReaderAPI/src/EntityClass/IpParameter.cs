@@ -28,9 +28,8 @@ namespace ReaderAPI.EntityClass
         }
 
         /// <summary>
-        /// Writes the octets of IP, Subnet and Gateway into a zeroed 12-byte buffer. If a part is
-        /// null or fails to parse, the bytes already written are kept, the rest stay zero, and the
-        /// buffer is still returned.
+        /// Writes the octets of IP, Subnet and Gateway into a 12-byte buffer. Throws a
+        /// FormatException when a part is null or is not four numbers from 0 to 255.
         /// </summary>
         internal byte[] getData()
         {
@@ -43,18 +42,27 @@ namespace ReaderAPI.EntityClass
                     data[i] = byte.Parse(str);
                     i++;
                 }
+                if (i != 4)
+                    throw new FormatException();
                 foreach (string str in Subnet.Split(new char[] { '.' }))
                 {
                     data[i] = byte.Parse(str);
                     i++;
                 }
+                if (i != 8)
+                    throw new FormatException();
                 foreach (string str in Gateway.Split(new char[] { '.' }))
                 {
                     data[i] = byte.Parse(str);
                     i++;
                 }
+                if (i != 12)
+                    throw new FormatException();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                throw new FormatException("IP参数格式错误：" + IP + "/" + Subnet + "/" + Gateway, ex);
+            }
             return data;
         }
     }

@@ -66,7 +66,7 @@ namespace ReaderAPI.Protocol.RRP
 
             // This entry is found by the key RXDErrMsg. Its codes 0xFE and 0xFF are used by no
             // other entry.
-            msgClass.Add("RXDErrMsg", new MsgInfo("MsgKillTag", 0xFE, 0xFF));
+            msgClass.Add("RXDErrMsg", new MsgInfo("RXDErrMsg", 0xFE, 0xFF));
 
             // msgType is keyed by both codes, so any received byte maps back to its entry. A code
             // repeated across entries would make Add throw inside the static constructor, and then

@@ -24,8 +24,12 @@ namespace ReaderAPI.Protocol.RRP
 
             int offset = 0;
             msgBody = new byte[totalLen];
-            Array.Copy(param.AccessPassword, 0, msgBody, offset, param.AccessPassword.Length);//访问密码
-            offset += param.AccessPassword.Length;
+            // No password leaves the four bytes zero, the default password.
+            if (param.AccessPassword != null)
+            {
+                Array.Copy(param.AccessPassword, 0, msgBody, offset, param.AccessPassword.Length);//访问密码
+            }
+            offset += 4;
 
             // The filter header is the bank, a big-endian pointer, and a big-endian length,
             // followed by the filter bytes. With no filter, the five bytes stay zero.

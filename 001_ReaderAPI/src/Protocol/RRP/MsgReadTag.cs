@@ -48,8 +48,12 @@ namespace ReaderAPI.Protocol.RRP
 
             int offset = 0;
             msgBody = new byte[totalLen];
-            Array.Copy(rtParam.AccessPassword, 0, msgBody, offset, rtParam.AccessPassword.Length);//访问密码
-            offset += rtParam.AccessPassword.Length;
+            // No password leaves the four bytes zero, the default password.
+            if (rtParam.AccessPassword != null)
+            {
+                Array.Copy(rtParam.AccessPassword, 0, msgBody, offset, rtParam.AccessPassword.Length);//访问密码
+            }
+            offset += 4;
             if (rtParam.SelectTagParameter != null)
             {
                 msgBody[offset++] = rtParam.SelectTagParameter[0];

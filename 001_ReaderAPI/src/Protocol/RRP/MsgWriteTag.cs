@@ -26,10 +26,12 @@ namespace ReaderAPI.Protocol.RRP
             int offset = 0;
 
             msgBody = new byte[totalLen];
-            // The offset moves by the real password length, so the fixed 14 assumes a 4-byte
-            // password.
-            Array.Copy(param.AccessPassword, 0, msgBody, offset, param.AccessPassword.Length);//访问密码
-            offset += param.AccessPassword.Length;
+            // The password takes four bytes; no password leaves them zero, the default password.
+            if (param.AccessPassword != null)
+            {
+                Array.Copy(param.AccessPassword, 0, msgBody, offset, param.AccessPassword.Length);//访问密码
+            }
+            offset += 4;
             if (param.TagFilterParame != null)
             {
                 // The filter header is the bank, a big-endian pointer, and a big-endian length,

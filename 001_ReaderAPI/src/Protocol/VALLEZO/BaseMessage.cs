@@ -162,12 +162,16 @@ namespace ReaderAPI.Protocol.VALLEZO
         {
             get
             {
-                // Success needs more than 8 bytes with a zero at byte 7, the first body byte. The
-                // status is kept in the field, so once it is Success it stays that way until it is
-                // set again or Clone resets it.
+                // Success needs more than 8 bytes with a zero at byte 7, the first body byte; a
+                // reply whose body starts with any other byte is Failed. The status is kept in
+                // the field until it is set again or Clone resets it.
                 if (rxData != null && rxData.Length > 8 && rxData[7] == 0)
                 {
                     statusCode = MsgStatusCode.Success;
+                }
+                else if (rxData != null && rxData.Length > 9)
+                {
+                    statusCode = MsgStatusCode.Failed;
                 }
                 return statusCode;
             }
@@ -188,8 +192,8 @@ namespace ReaderAPI.Protocol.VALLEZO
                 if (StatusCode == MsgStatusCode.Failed)
                 {
                     // An unknown code falls back to the key itself, so a code of 0x0A gives
-                    // "VALLEZO0A".
-                    String key = "VALLEZO" + rxData[7].ToString("X2");
+                    // "VALLEZO0A"; a reply with no body gives "VALLEZO".
+                    String key = "VALLEZO" + (rxData.Length > 9 ? rxData[7].ToString("X2") : "");
                     if (ErrInfoList.ErrDictionary.ContainsKey(key))
                     {
                         errInfo = ErrInfoList.ErrDictionary[key];

@@ -65,10 +65,14 @@ namespace ReaderAPI.Protocol.VALLEZO
             get
             {
                 // Same rule as BaseMessage: a reply longer than 8 bytes with a zero first body
-                // byte is Success, and that status then sticks.
+                // byte is Success, one whose body starts with another byte Failed.
                 if (rxData != null && rxData.Length > 8 && rxData[7] == 0)
                 {
                     statusCode = MsgStatusCode.Success;
+                }
+                else if (rxData != null && rxData.Length > 9)
+                {
+                    statusCode = MsgStatusCode.Failed;
                 }
                 return statusCode;
             }

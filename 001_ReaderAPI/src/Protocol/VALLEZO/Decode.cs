@@ -203,8 +203,8 @@ namespace ReaderAPI.Protocol.VALLEZO
         internal static byte[] getRxMessageData(Byte[] msg)
         {
             // The body is what lies between the 7-byte header and the 2-byte CRC. A 12-byte frame
-            // gives 3 bytes and a 9-byte frame gives an empty array.
-            if (msg == null || msg.Length <= 7)
+            // gives 3 bytes, a 9-byte frame an empty array and a shorter frame null.
+            if (msg == null || msg.Length < 9)
                 return null;
             byte[] data = null;
 

@@ -26,7 +26,7 @@ namespace ReaderAPI.Protocol.VALLEZO
                 {
                     // Success only when ConfigResult is 0, which here also requires a body longer
                     // than one byte.
-                    if (ReceivedMessage.ConfigResult == 0)
+                    if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0)
                     {
                         statusCode = MsgStatusCode.Success;
                     }

@@ -26,7 +26,7 @@ namespace ReaderAPI.Protocol.VALLEZO
                 {
                     // The first body byte is the result: 0 is Success and anything else is Failed.
                     // An empty body reads as 0.
-                    if (ReceivedMessage.ConfigResult == 0)
+                    if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0)
                     {
                         statusCode = MsgStatusCode.Success;
                     }

@@ -26,7 +26,7 @@ namespace ReaderAPI.Protocol.VALLEZO
                 {
                     // A result byte of 0 is Success and any other value is Failed. An empty body
                     // counts as 0.
-                    if (ReceivedMessage.ConfigResult == 0)
+                    if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0)
                     {
                         statusCode = MsgStatusCode.Success;
                     }

@@ -192,8 +192,9 @@ namespace ReaderAPI.Protocol.VALLEZO
             {
                 if (StatusCode == MsgStatusCode.Failed)
                 {
-                    // An unknown code falls back to the key itself.
-                    String key = "VALLEZO" + rxData[7].ToString("X2");
+                    // The code is the first body byte, byte 5 in this layout. An unknown code
+                    // falls back to the key itself.
+                    String key = "VALLEZO" + rxData[5].ToString("X2");
                     if (ErrInfoList.ErrDictionary.ContainsKey(key))
                     {
                         errInfo = ErrInfoList.ErrDictionary[key];

@@ -4,7 +4,7 @@ namespace ReaderAPI.Protocol.VALLEZO
 {
     /// <summary>
     /// Uses the short GreetMessage layout. For the exact 7-byte reply that this layout counts as
-    /// Success, ReceivedMessage is null, since getRxMessageData needs more than 7 bytes.
+    /// Success, ReceivedMessage is null, since getRxMessageData needs at least 9 bytes.
     /// </summary>
     public class SearchModule : GreetMessage 
     {
