@@ -178,6 +178,23 @@ namespace ReaderAPI.Tests
             Assert.True(StandIns.WaitFor(() => tags.Count == 1));
         }
 
+        /// <summary>
+        /// A setting that the gate answers without a result byte, or that gets no answer, fails.
+        /// </summary>
+        [Fact]
+        public void SettingsWithoutAResultFail()
+        {
+            lock (standIn.Device)
+            {
+                Task<bool> address = Task.Run(() => reader.SetReaderAddress(5, out err));
+                Thread.Sleep(200);
+                standIn.Sessions[0].Send(LrpSession.Frame(1, 0x73));
+                Assert.False(address.Result);
+                Assert.False(reader.SetFrequency(new FrequencyParameter() { FrequencyList = new byte[] { 2 } }, out err));
+            }
+            Assert.Equal("超时未收到返回消息", err);
+        }
+
         [Fact]
         public void ForwardedTagReportsOfEachProtocolAreRaised()
         {
@@ -243,6 +260,29 @@ namespace ReaderAPI.Tests
             Assert.True(reader.ScanEPC(0x100, false, out err), err);
             Assert.True(StandIns.WaitFor(() => tags.Count > 0));
             Assert.Equal(9, tags.First().Antenna);
+            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.TIDMemory, MemoryBankLen = 6 }, out err);
+            Assert.Equal(hex(tag(2).Tid), hex(read.TID));
+        }
+
+        /// <summary>
+        /// A read that finds no tag ends its wait, so a later scan's tags are raised.
+        /// </summary>
+        [Fact]
+        public void ScanAfterAReadThatFindsNoTagReportsTags()
+        {
+            Assert.Null(reader.ReadTag(new ReadTagParameter() { Antenna = 0x8, MemoryBank = MemoryBank.TIDMemory, MemoryBankLen = 6 }, out err));
+            Assert.True(reader.ScanEPC(0x1, false, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Count > 0));
+        }
+
+        [Fact]
+        public void SetPowerListWithoutAnswerFails()
+        {
+            lock (standIn.Device)
+            {
+                Assert.False(reader.SetPowerList(Enumerable.Range(1, 8).ToDictionary(i => (byte)i, i => (byte)20), out err));
+            }
+            Assert.Equal("超时未收到返回消息", err);
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace ReaderAPI.Protocol.GRP
                 if (rxData == null) return MsgStatusCode.Timeout;
 
                 // Success only when the reply byte is 0x10.
-                if (ReceivedMessage.ConfigResult == 0x10)
+                if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0x10)
                     statusCode = MsgStatusCode.Success;
                 else
                    statusCode =MsgStatusCode.Failed;

@@ -51,10 +51,8 @@ namespace ReaderAPI.Protocol.GRP
                 get
                 {
                     byte result = 0;
-                    if (buff != null && buff.Length>=1)
+                    if (buff != null && buff.Length>=2)
                     {
-                        // The guard allows a 1-byte body, but the getter reads index 1, so a
-                        // one-byte reply throws.
                         result = buff[1];
                     }
                     return result;
@@ -71,9 +69,9 @@ namespace ReaderAPI.Protocol.GRP
                 get
                 {
                     byte[] result =new byte[40];
-                    // A body shorter than 41 bytes returns forty zero bytes, not null. The copy
-                    // reads offsets 2 to 41, so a body of exactly 41 bytes throws.
-                    if (buff != null && buff.Length >= 41)
+                    // A body shorter than 42 bytes returns forty zero bytes, not null. The copy
+                    // reads offsets 2 to 41.
+                    if (buff != null && buff.Length >= 42)
                     {
                         Array.Copy(buff, 2, result, 0,40);
                     }

@@ -29,7 +29,7 @@ namespace ReaderAPI.Protocol.GRP
                 // No reply means Timeout; 0x10 means success and any other value means Failed.
                 if (rxData == null) return MsgStatusCode.Timeout;
 
-                if (ReceivedMessage.ConfigResult == 0x10)
+                if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0x10)
                     statusCode = MsgStatusCode.Success;
                 else
                     statusCode = MsgStatusCode.Failed;

@@ -994,7 +994,7 @@ namespace ReaderAPI.Protocol.GRP
                 }
                 else
                 {
-                    errStr = wrap.ReceivedMessage.SubMessage.ErrInfo;
+                    errStr = wrap.ErrInfo;
                 }
             }
 
@@ -1510,9 +1510,8 @@ namespace ReaderAPI.Protocol.GRP
                         break;
                 }
 
-                // Only the single-port message form is used here; the 16-port mask is not applied
-                // to reads.
-                MsgTagInventory t = new MsgTagInventory(p);
+                // On a 16-port module bits 8..23 of the antenna number form the 16-port mask.
+                MsgTagInventory t = is16Port ? new MsgTagInventory(p, (ushort)(param.Antenna >> 8 & 0xffff)) : new MsgTagInventory(p);
                 Gate_PassingMessages wrap = new Gate_PassingMessages(ProtocolVersion.ZALTAZO, 0x01, t);
 
                 // A fresh wait object is set up before sending, so that a signal raised by the
@@ -1520,8 +1519,8 @@ namespace ReaderAPI.Protocol.GRP
                 stInventory = new ReaderAPI.Protocol.ZALTAZO.Reader.SingleTagInventoryInfo();
                 stInventory.ev = new AutoResetEvent(false);
                 this.Send(wrap);
-                // The method waits at most 1000 ms for that signal. On timeout, null is returned
-                // along with whatever error the reply carried.
+                // The method waits at most 1000 ms for that signal. On timeout the wait is ended, so
+                // later tags are raised again, and null is returned with the reply's error.
                 if (stInventory.ev.WaitOne(1000, true))
                 {
                     tag = stInventory.TagData;
@@ -1532,6 +1531,7 @@ namespace ReaderAPI.Protocol.GRP
                 }
                 else
                 {
+                    stInventory = null;
                     try
                     {
                         if (wrap.ReceivedMessage.SubMessage != null)
@@ -1720,7 +1720,7 @@ namespace ReaderAPI.Protocol.GRP
                 }
                 else
                 {
-                    errStr = wrap.ReceivedMessage.SubMessage.ErrInfo;
+                    errStr = wrap.ErrInfo;
                     success = false;
                 }
             }
@@ -1742,7 +1742,7 @@ namespace ReaderAPI.Protocol.GRP
                         }
                         else
                         {
-                            errStr = wrap2.ReceivedMessage.SubMessage.ErrInfo;
+                            errStr = wrap2.ErrInfo;
                         }
                     }
                     else

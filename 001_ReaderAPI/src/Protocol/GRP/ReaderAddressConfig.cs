@@ -30,7 +30,7 @@ namespace ReaderAPI.Protocol.GRP
                 if (rxData == null) return MsgStatusCode.Timeout;
 
                 // Only a reply byte of 0x10 counts as success. No reply at all gives Timeout.
-                if (ReceivedMessage.ConfigResult == 0x10)
+                if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0x10)
                     statusCode = MsgStatusCode.Success;
                 else
                     statusCode = MsgStatusCode.Failed;

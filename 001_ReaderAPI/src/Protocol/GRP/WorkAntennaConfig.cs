@@ -40,9 +40,9 @@ namespace ReaderAPI.Protocol.GRP
                 // A null rxData means no reply came back, which is reported as Timeout.
                 if (rxData == null) return MsgStatusCode.Timeout;
 
-                // Only 0x10 counts as success. An empty reply body makes ConfigResult 0 and so
+                // Only 0x10 counts as success. An empty reply body gives no ReceivedMessage and so
                 // reads as Failed.
-                if (ReceivedMessage.ConfigResult == 0x10)
+                if (ReceivedMessage != null && ReceivedMessage.ConfigResult == 0x10)
                     statusCode = MsgStatusCode.Success;
                 else
                     statusCode = MsgStatusCode.Failed;
