@@ -454,6 +454,7 @@ namespace RFIDDemo
             // TSMI_ReadCount
             // 
             this.TSMI_ReadCount.Checked = true;
+            this.TSMI_ReadCount.CheckOnClick = true;
             this.TSMI_ReadCount.CheckState = System.Windows.Forms.CheckState.Checked;
             this.TSMI_ReadCount.Name = "TSMI_ReadCount";
             this.TSMI_ReadCount.Size = new System.Drawing.Size(145, 22);

@@ -583,7 +583,7 @@ namespace RFIDDemo
             if (this.totalCount > 0)
             {
                 //计算平均速度
-                txt = string.Format("{0:D}", this.totalCount * 1000 / (int)readTime.TotalMilliseconds);
+                txt = string.Format("{0:D}", this.totalCount * 1000L / (int)readTime.TotalMilliseconds);
 
                 this.setText(this.lblAvgSpeed, "   平均速度：" + txt);
                 
@@ -883,6 +883,7 @@ namespace RFIDDemo
             Form frmScanConfig = new FormScanConfig();
             frmScanConfig.Location = Cursor.Position;
             frmScanConfig.ShowDialog();
+            frmScanConfig.Dispose();
 
             showAntenna();
         }
@@ -1400,7 +1401,7 @@ namespace RFIDDemo
             
             if (dataGridView1.CurrentCell != null)
             {
-                FormTagRwTest formrtrt = new FormTagRwTest((byte)getWriteAntenna(), getSelectTagParameter());
+                FormTagRwTest formrtrt = new FormTagRwTest(getWriteAntenna(), getSelectTagParameter());
                 formrtrt.ShowDialog();
                 formrtrt.Dispose();
             }
@@ -1585,7 +1586,7 @@ namespace RFIDDemo
             }
             ReadTagParameter rt = new ReadTagParameter();
             rt.AccessPassword = Util.ConvertHexStringToByteArray(txtPwd.Text.Trim());
-            rt.Antenna =(byte) getWriteAntenna();
+            rt.Antenna = getWriteAntenna();
             rt.MemoryBank = MemoryBank.UserMemory;
             // Pointer and length are in words, as the group caption states. The designer limits
             // them to 0–63 and 0–64.
@@ -1662,7 +1663,7 @@ namespace RFIDDemo
                 return;
             }
             WriteTagParameter writeTag = new WriteTagParameter();
-            writeTag.Antenna =(byte)getWriteAntenna();
+            writeTag.Antenna = getWriteAntenna();
             writeTag.MemoryBank = MemoryBank.UserMemory;
             writeTag.MemoryBankPtr = (UInt16)numWriteUserPtr.Value;
             writeTag.WriteData = Util.ConvertHexStringToByteArray(txtWriteUser.Text.Trim());
@@ -1699,7 +1700,7 @@ namespace RFIDDemo
                 return;
             }
             LockTagParameter lockTag = new LockTagParameter();
-            lockTag.Antenna =(byte)getWriteAntenna();
+            lockTag.Antenna = getWriteAntenna();
             // The combo box index is cast straight to the enum, so the item order in the designer
             // must match the order of LockMemory and LockType.
             lockTag.LockMemory = (LockMemory)this.cbLockMemory.SelectedIndex;
@@ -1739,7 +1740,7 @@ namespace RFIDDemo
                 return;
             }
             KillTagParameter killTag = new KillTagParameter();
-            killTag.Antenna = (byte)getWriteAntenna();
+            killTag.Antenna = getWriteAntenna();
             killTag.KillPassword = Util.ConvertHexStringToByteArray(this.txtKillPwd.Text.Trim());
             killTag.SelectTagParameter = getSelectTagParameter();
             if (Common.Readers[dataGridView1.CurrentRow.Cells["Reader"].Value.ToString()].KillTag(killTag, ref err))
@@ -1786,7 +1787,7 @@ namespace RFIDDemo
                 return;
             }
             WriteTagParameter writeTag = new WriteTagParameter();
-            writeTag.Antenna =(byte)getWriteAntenna();
+            writeTag.Antenna = getWriteAntenna();
             // Bank 0 is Gen2 reserved memory: kill password in words 0–1, access password in words
             // 2–3.
             writeTag.MemoryBank = 0;
@@ -2076,17 +2077,20 @@ namespace RFIDDemo
         {
             FormWGConfig formrc = new FormWGConfig();
             formrc.ShowDialog();
+            formrc.Dispose();
         }
         private void MI_EPCFilter_Click(object sender, EventArgs e)
         {
             FormFilterSet formrc = new FormFilterSet();
             formrc.ShowDialog();
+            formrc.Dispose();
         }
 
         private void MI_InventoryMode_Click(object sender, EventArgs e)
         {
             FormInventoryMode formrc = new FormInventoryMode();
             formrc.ShowDialog();
+            formrc.Dispose();
         }
 
     }

@@ -14,14 +14,14 @@ namespace RFIDDemo
     public partial class FormTagRwTest : Form
     {
         private readonly CommonReader reader = Common.Reader;
-        private readonly byte antenna;
+        private readonly uint antenna;
         private readonly byte[] selectTagParameter;
 
         private WriteTagParameter write;
         private int success;
         private int failure;
 
-        public FormTagRwTest(byte antenna, byte[] selectTagParameter)
+        public FormTagRwTest(uint antenna, byte[] selectTagParameter)
         {
             InitializeComponent();
             this.antenna = antenna;

@@ -266,8 +266,11 @@ namespace ReaderAPI.Tests
             w.Click("tBtnStop");
         }
 
-        [Fact]
-        public void WriteEpcWritesTheSelectedTagOnTheAntennaThatReadIt()
+        /// <summary>
+        /// Moves tag 1 to antenna 10, scans antennas 1 and 10 until both tags are in the table,
+        /// stops, and selects tag 1.
+        /// </summary>
+        private void selectTagOnAntenna10()
         {
             tag(1).Antennas = 1u << 9;
             Common.DemoConfig.SetAntennaNode("Reader1", "201");
@@ -277,11 +280,29 @@ namespace ReaderAPI.Tests
             w.Click("tBtnStop");
             Assert.Equal("10", w.Cell(epc(1), "ANT10"));
             w.Select(epc(1));
+        }
+
+        [Fact]
+        public void WriteEpcWritesTheSelectedTagOnTheAntennaThatReadIt()
+        {
+            selectTagOnAntenna10();
             w.Click("tBtnWriteEPC");
             Assert.True(w.Ui(() => w.Get<Panel>("pTagAccess").Visible && w.Get<GroupBox>("gbWriteEPC").Visible));
             set("txtWriteEpcData", c => c.Text = "1111 2222 3333 4444 5555 6666");
             Assert.Equal("写入成功", answer("btnWriteEpc"));
             Assert.Equal("111122223333444455556666", Util.ConvertByteArrayToHexString(tag(1).Epc));
+        }
+
+        [Fact]
+        public void ReadUserReadsTheSelectedTagOnTheAntennaThatReadIt()
+        {
+            selectTagOnAntenna10();
+            w.Click("tBtnWriteUserData");
+            w.Click("ckbReadUserData");
+            set("numReadUserLen", c => ((NumericUpDown)c).Value = 2);
+            // A failed read opens a message box, so the click is not waited for.
+            w.Form.BeginInvoke(new Action(() => w.Get<Button>("btnReadUser").PerformClick()));
+            Assert.True(waitFor(() => w.Ui(() => w.Get<TextBox>("txtReaduser").Text) == "0000 0000"));
         }
 
         [Fact]
@@ -331,10 +352,9 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
-        public void KillNeedsTheTagsKillPassword()
+        public void KillNeedsTheTagsKillPasswordAndKillsItOnTheAntennaThatReadIt()
         {
-            scanTags();
-            w.Select(epc(1));
+            selectTagOnAntenna10();
             w.Click("tBtnWrite");
             w.Click("ckbKillTag");
             set("txtKillPwd", c => c.Text = "11223345");
