@@ -162,6 +162,45 @@ namespace ReaderAPI.Tests
         }
 
         [Fact]
+        public void ScanStartedRightAfterStopRunsAlone()
+        {
+            Assert.True(reader.ScanEPC(0x1, true, out err), err);
+            Assert.True(StandIns.WaitFor(() => tags.Count > 0));
+            reader.Stop(out err);
+            Assert.True(reader.ScanEPC(0x4, true, out err), err);
+            Thread.Sleep(300);
+            int before = tags.Count;
+            Assert.True(StandIns.WaitFor(() => tags.Count > before + 4));
+            Assert.All(tags.Skip(before), t => Assert.Equal(3, t.Antenna));
+        }
+
+        [Fact]
+        public void ScansOfAMaskWithoutAntennasOneToSixteenEndAndLeaveTheReaderWorking()
+        {
+            object thrown = null;
+            UnhandledExceptionEventHandler seen = (s, e) => thrown = e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += seen;
+            Assert.True(reader.ScanTID(0x10000, false, 6, out err), err);
+            Assert.True(reader.TagInventory(new ScanTagParameter() { Antenna = 0x10000 }, out err), err);
+            Thread.Sleep(300);
+            AppDomain.CurrentDomain.UnhandledException -= seen;
+            Assert.Null(thrown);
+            Assert.NotNull(reader.GetGpiLevel(out err));
+        }
+
+        [Fact]
+        public void FrameSplitJustAfterItsStartByteIsReported()
+        {
+            byte[][] reports = standIn.Device.Tags.Take(2).Select(t => LrpSession.Frame(1, 0x8B, new byte[] { 0 }.Concat(t.Pc).Concat(t.Epc).Concat(new byte[] { 0x50 }).ToArray())).ToArray();
+            // The reader gets one chunk that ends with the second frame's start byte.
+            standIn.Sessions[0].Send(reports[0].Concat(reports[1].Take(1)).ToArray());
+            Thread.Sleep(200);
+            standIn.Sessions[0].Send(reports[1].Skip(1).ToArray());
+            Assert.True(StandIns.WaitFor(() => tags.Count == 2));
+            Assert.Equal(new[] { hex(tag(0).Epc), hex(tag(1).Epc) }, tags.Select(t => hex(t.EPC)));
+        }
+
+        [Fact]
         public void WriteTagThenReadTagGivesTheWrittenUserData()
         {
             byte[] data = { 0xCA, 0xFE, 0xBA, 0xBE };
@@ -275,6 +314,9 @@ namespace ReaderAPI.Tests
             Assert.Equal(1, reader.GetModuleGroup(out err));
             Assert.True(reader.ResetReader(out err), err);
             Assert.Equal(0, reader.GetModuleGroup(out err));
+            tag(2).Antennas = 1u << 9;
+            RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x200, MemoryBank = MemoryBank.TIDMemory, MemoryBankLen = 6 }, out err);
+            Assert.Equal(hex(tag(2).Tid), hex(read.TID));
         }
 
         [Fact]

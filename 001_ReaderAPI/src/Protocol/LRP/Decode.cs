@@ -92,7 +92,7 @@ namespace ReaderAPI.Protocol.LRP
             int i = 0;
             int length = 0;
             int lostLength = 0;
-            while (i < tempData.Length - 1)
+            while (i < tempData.Length)
             {                
                 if (tempData[i] == 0xa0)
                 {

@@ -30,9 +30,9 @@ namespace ReaderAPI.Protocol.LRP
                     return MsgStatusCode.Timeout;
                 }
 
-                // The result defaults to 0x10, so any reply other than a 1-byte code counts as
-                // success.
-                if (this.ReceivedMessage.ConfigResult == 0x10)
+                // The result defaults to 0x10, so any reply with data other than a 1-byte code
+                // counts as success.
+                if (this.ReceivedMessage != null && this.ReceivedMessage.ConfigResult == 0x10)
                 {
                     statusCode = MsgStatusCode.Success;
                 }

@@ -95,7 +95,7 @@ namespace ReaderAPI.Protocol.LRP
                 {
                     return MsgStatusCode.Timeout;
                 }
-                statusCode = this.ReceivedMessage.TagData == null ? MsgStatusCode.Failed : MsgStatusCode.Success;
+                statusCode = this.ReceivedMessage == null || this.ReceivedMessage.TagData == null ? MsgStatusCode.Failed : MsgStatusCode.Success;
                 return statusCode;
             }
             set { statusCode = value; }

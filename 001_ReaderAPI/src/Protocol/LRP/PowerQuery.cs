@@ -21,8 +21,8 @@ namespace ReaderAPI.Protocol.LRP
         /// </summary>
         public override MsgStatusCode StatusCode
         {
-            // Any reply counts as success, because the data holds power values and not a result
-            // code.
+            // Any reply with data counts as success, because the data holds power values and not a
+            // result code.
             get
             {
                 //若报文内容为空， 则报文超时
@@ -31,7 +31,7 @@ namespace ReaderAPI.Protocol.LRP
                     return MsgStatusCode.Timeout;
                 }
 
-                statusCode= MsgStatusCode.Success;
+                statusCode = this.ReceivedMessage == null ? MsgStatusCode.Failed : MsgStatusCode.Success;
 
                 return statusCode;
             }

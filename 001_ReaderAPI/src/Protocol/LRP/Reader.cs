@@ -255,6 +255,8 @@ namespace ReaderAPI.Protocol.LRP
             if (Send(reset))
             {
                 result = true;
+                // The reset module works in group 0 again.
+                group = 0;
             }
             else
             {
@@ -287,13 +289,15 @@ namespace ReaderAPI.Protocol.LRP
         {
             bool result = false;
             errStr = "";
+            if (isStop && scanThread != null)
+                scanThread.Join();
             isStop = false;
             this.isLoop = isLoop;
 
             try
             {
-                Thread thStartScan = new Thread(scanEpc);
-                thStartScan.Start(antenna);
+                scanThread = new Thread(scanEpc);
+                scanThread.Start(antenna);
                 result = true;
             }
             catch (Exception ex)
@@ -409,13 +413,15 @@ namespace ReaderAPI.Protocol.LRP
         {
             bool result = false;
             errStr = "";
+            if (isStop && scanThread != null)
+                scanThread.Join();
             isStop = false;
             this.isLoop = isLoop;
 
             try
             {
-                Thread thStartScan = new Thread(scanTid);
-                thStartScan.Start(antenna);
+                scanThread = new Thread(scanTid);
+                scanThread.Start(antenna);
                 result = true;
             }
             catch (Exception ex){
@@ -429,7 +435,7 @@ namespace ReaderAPI.Protocol.LRP
 
         /// <summary>
         /// Worker for ScanTID. It reads six words of TID from word 0, cycling over the selected
-        /// antennas. Unlike scanEpc, an empty mask or an exception is not caught here.
+        /// antennas. Unlike scanEpc, an exception is not caught here.
         /// </summary>
         void scanTid(object obj)
         {
@@ -497,7 +503,9 @@ namespace ReaderAPI.Protocol.LRP
 
             string err = "";
             int i = 0;
-            // An empty antenna list throws here, on the worker thread.
+            // An empty antenna list ends the scan at once.
+            if (antennaConfig.Count == 0)
+                return;
             byte ant = antennaConfig[i];
             do
             {
@@ -606,7 +614,8 @@ namespace ReaderAPI.Protocol.LRP
 
         /// <summary>
         /// Only raises the flag. The scan threads notice it at their next check, so a command
-        /// already in flight still completes.
+        /// already in flight still completes; a scan started next waits for the stopped one to
+        /// end.
         /// </summary>
         public bool Stop(out string errStr)
         {
@@ -619,6 +628,8 @@ namespace ReaderAPI.Protocol.LRP
         {
             bool result = false;
             errStr = "";
+            if (isStop && scanThread != null)
+                scanThread.Join();
             // With IsLoop false the real-time loop makes one pass over the antennas; fast mode
             // sends once either way.
             isStop = false;
@@ -626,8 +637,8 @@ namespace ReaderAPI.Protocol.LRP
 
             try
             {
-                Thread thStartScan = new Thread(tagInventory);
-                thStartScan.Start(param);
+                scanThread = new Thread(tagInventory);
+                scanThread.Start(param);
                 result = true;
             }
             catch (Exception ex){
@@ -704,8 +715,10 @@ namespace ReaderAPI.Protocol.LRP
             }
 
             int i = 0;
-            // An antenna mask with none of bits 0–15 set leaves the list empty. Indexing it then
-            // throws on the worker thread.
+            // An antenna mask with none of bits 0–15 set leaves the list empty, which ends the
+            // scan at once.
+            if (antennaConfig.Count == 0)
+                return;
             byte ant = antennaConfig[i];
             do
             {
@@ -1078,9 +1091,9 @@ namespace ReaderAPI.Protocol.LRP
                 errStr = groupConfig.ErrInfo;
                 result = false;
             }
-            // The cached group is updated even when the switch command fails. The scan loops
-            // compare against this cache, so after a failure it can differ from the hardware.
-            this.group = group;
+            // The cached group changes only when the switch succeeds, so the scan loops retry it.
+            else
+                this.group = group;
             return result;
         }
 
@@ -1139,6 +1152,11 @@ namespace ReaderAPI.Protocol.LRP
 
         private bool inventoryEnd;
         private volatile bool isStop;
+        /// <summary>
+        /// The last scan's worker. A scan started after Stop waits for it to end, so that clearing
+        /// isStop can't keep it running beside the new one.
+        /// </summary>
+        private Thread scanThread;
         private volatile bool isLoop;
 
         void Reader_OnMessageNotificationReceived(BaseReader reader, IMessageNotification msg)
@@ -1233,12 +1251,14 @@ namespace ReaderAPI.Protocol.LRP
                 }
             }
 
-            if (msg is ReadTag && info != null)
+            // Read once: the sender clears info when its wait times out.
+            messageInfo pending = info;
+            if (msg is ReadTag && pending != null)
             {
                 ReadTag readTag = (ReadTag)msg;
                 // The incoming frame does not carry the request parameters, so they are copied
                 // from the pending request before TagData is used.
-                readTag.readParam = info.msg.readParam;
+                readTag.readParam = pending.msg.readParam;
                 if (readTag.ReceivedMessage.TagData != null)
                 {
                     readTag.ReceivedMessage.TagData.Antenna += (byte)(group * 8);
@@ -1246,9 +1266,9 @@ namespace ReaderAPI.Protocol.LRP
                 // When IsReturn is true the data goes back to the synchronous caller through the
                 // pending message; otherwise it is raised as a tag event, as the scan loops
                 // expect.
-                if (info.msg.IsReturn)
+                if (pending.msg.IsReturn)
                 {
-                    info.msg.ReceivedMessage.SetTagData(readTag.ReceivedMessage.TagData);
+                    pending.msg.ReceivedMessage.SetTagData(readTag.ReceivedMessage.TagData);
                 }
                 else
                 {
@@ -1257,11 +1277,11 @@ namespace ReaderAPI.Protocol.LRP
                         OnTagDataReceived(reader.ReaderName, readTag.ReceivedMessage.TagData);
                     }
                 }
-                info.readCount++;
+                pending.readCount++;
                 // Equality is tested rather than >=. If the count skips past TagCount, the event
                 // is never set and the waiting sender falls through only on timeout.
-                if (info.readCount == readTag.ReceivedMessage.TagCount)
-                    info.ev.Set();
+                if (pending.readCount == readTag.ReceivedMessage.TagCount)
+                    pending.ev.Set();
             }
 
 

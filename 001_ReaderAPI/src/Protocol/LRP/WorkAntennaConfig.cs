@@ -37,7 +37,7 @@ namespace ReaderAPI.Protocol.LRP
                 }
 
                 // Only a first data byte of 0x10 counts as success; any other value is a failure.
-                if (this.ReceivedMessage.ConfigResult == 0x10)
+                if (this.ReceivedMessage != null && this.ReceivedMessage.ConfigResult == 0x10)
                 {
                     statusCode = MsgStatusCode.Success;
                 }
