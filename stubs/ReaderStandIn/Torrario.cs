@@ -45,11 +45,25 @@ namespace ReaderStandIn
             { "MsgGpoConfig", 0x1402 },
             { "MsgWGParamQuery", 0x1403 },
             { "MsgWGParamConfig", 0x1404 },
+            { "MsgGpiTriggerConfig", 0x1405 },
+            { "MsgGpiTriggerQuery", 0x1406 },
+            { "GpiTriggerStartResponse", 0x1407 },
+            { "GpiTriggerStopResponse", 0x1408 },
         };
 
         public TorrarioSession(Device device, Action<byte[]> write)
             : base(device, write, new byte[] { 0x00, 0x01 }, Codes)
         {
         }
+    }
+
+    public partial class Device
+    {
+        /// <summary>
+        /// The GPI triggers set, by port: start condition, the triggered command's frame without
+        /// header and CRC, stop condition, stop time (2). A query answers them with the command's
+        /// length (2) after the start condition.
+        /// </summary>
+        public Dictionary<byte, byte[]> GpiTriggers = new Dictionary<byte, byte[]>();
     }
 }

@@ -269,6 +269,14 @@ namespace ReaderStandIn
                     device.Wiegand = body.Take(3).ToArray();
                     reply(new[] { Success });
                     break;
+                case "MsgGpiTriggerConfig":
+                    device.GpiTriggers[body[0]] = body.Skip(1).ToArray();
+                    reply(new[] { Success });
+                    break;
+                case "MsgGpiTriggerQuery":
+                    byte[] trigger = device.GpiTriggers[body[0]];
+                    reply(new[] { trigger[0], (byte)((trigger.Length - 4) >> 8), (byte)(trigger.Length - 4) }.Concat(trigger.Skip(1)).ToArray());
+                    break;
                 case "MsgTagInventory":
                     inventory(reply, body);
                     break;
@@ -484,7 +492,7 @@ namespace ReaderStandIn
         public string Name = "ReaderStandIn";
 
         /// <summary>
-        /// Two 2-byte words; the reader shows 0001 0203 as "10.2.0.3".
+        /// Two 2-byte words; ZALTAZO shows 0001 0203 as "10.2.0.3", TORRARIO as "1.0.2.0.3".
         /// </summary>
         public byte[] Version = { 0x00, 0x01, 0x02, 0x03 };
 

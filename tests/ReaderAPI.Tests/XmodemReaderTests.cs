@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using ReaderAPI.EntityClass;
+using Torrario = ReaderAPI.Protocol.TORRARIO;
 using ReaderStandIn;
 using Xunit;
 
@@ -39,6 +40,41 @@ namespace ReaderAPI.Tests
             : base("TORRARIO", TorrarioSession.Codes, (name, port) => new ReaderAPI.Protocol.TORRARIO.Reader(name, port))
         {
         }
+
+        [Fact]
+        public void ReaderInfoVersionSeparatesTheMajorNumber()
+        {
+            Torrario.MsgReaderInfoQuery query = new Torrario.MsgReaderInfoQuery();
+            Assert.True(((Core.BaseReader)reader).Send(query));
+            Assert.Equal("1.0.2.0.3", query.ReceivedMessage.Version);
+        }
+
+        [Fact]
+        public void GpiTriggerSetThenQueried()
+        {
+            Torrario.GpiTrigerParameter trigger = new Torrario.GpiTrigerParameter() { Port = Torrario.GpiTrigerParameter.GpiPort.GPI2, StartCondition = Torrario.GpiTrigerParameter.TriggerStartCondition.RisingEdge, Msg = new Torrario.MsgStop(), StopCondition = Torrario.GpiTrigerParameter.TriggerStopCondition.Delay, StopTime = 300 };
+            Assert.True(((Core.BaseReader)reader).Send(new Torrario.MsgGpiTriggerConfig(trigger)));
+            Torrario.MsgGpiTriggerQuery query = new Torrario.MsgGpiTriggerQuery(Torrario.GpiTrigerParameter.GpiPort.GPI2);
+            Assert.True(((Core.BaseReader)reader).Send(query));
+            Torrario.GpiTrigerParameter read = query.ReceivedMessage.GpiTriggerParam;
+            Assert.Equal(new object[] { trigger.StartCondition, trigger.StopCondition, (ushort)300 }, new object[] { read.StartCondition, read.StopCondition, read.StopTime });
+        }
+
+        [Fact]
+        public void GpiTriggerReportsGiveTheirUtcTime()
+        {
+            Torrario.GpiTriggerStartResponse start = null;
+            Torrario.GpiTriggerStopResponse stop = null;
+            ((Core.BaseReader)reader).OnMessageNotificationReceived += (r, m) => { start = m as Torrario.GpiTriggerStartResponse ?? start; stop = m as Torrario.GpiTriggerStopResponse ?? stop; };
+            // Port, level, seconds since 1970 (1700000000), microseconds (250000).
+            byte[] body = { 1, 1, 0x65, 0x53, 0xF1, 0x00, 0x00, 0x03, 0xD0, 0x90 };
+            XmodemSession session = (XmodemSession)standIn.Sessions[0];
+            session.Send(session.Frame("GpiTriggerStartResponse", false, body));
+            session.Send(session.Frame("GpiTriggerStopResponse", false, body));
+            Assert.True(StandIns.WaitFor(() => start != null && stop != null));
+            DateTime time = new DateTime(2023, 11, 14, 22, 13, 20, 250, DateTimeKind.Utc);
+            Assert.Equal(new[] { time, time }, new[] { start.UTC, stop.UTC });
+        }
     }
 
     /// <summary>
@@ -51,7 +87,7 @@ namespace ReaderAPI.Tests
         private readonly string protocol;
         private readonly Dictionary<string, ushort> codes;
         private readonly Func<string, Core.IPort, IReader> create;
-        private readonly StandIn standIn;
+        protected readonly StandIn standIn;
         private readonly string connStr;
         protected readonly IReader reader;
         private readonly ConcurrentQueue<RxdTagData> tags = new ConcurrentQueue<RxdTagData>();

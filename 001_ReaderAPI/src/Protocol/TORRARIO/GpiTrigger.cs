@@ -140,8 +140,9 @@ namespace ReaderAPI.Protocol.TORRARIO
             index += (recvMsg.Length - 3);
             msgBody[index] = (byte)triggerParam.StopCondition;
             index++;
-            // Only the low byte of the ushort StopTime is sent, so values above 255 are cut short;
-            // the query side reads it back as two bytes.
+            // StopTime goes out as two bytes, big-endian, as the query reads it back.
+            msgBody[index] = (byte)(triggerParam.StopTime >> 8);
+            index++;
             msgBody[index] = (byte)triggerParam.StopTime;
         }
         /// <summary>
@@ -273,20 +274,19 @@ namespace ReaderAPI.Protocol.TORRARIO
             get
             {
                 DateTime time = DateTime.MinValue;
-                // The time needs at least ten bytes, although only bytes 0 to 7 are read; shorter
-                // bodies give DateTime.MinValue.
+                // The time is the eight bytes after the port and level, so shorter bodies give
+                // DateTime.MinValue.
                 if (msgBody.Length >= 10)
                 {
-                    // The first four bytes are read big-endian as a signed int, so a value with
-                    // the top bit set turns negative.
-                    int high = (msgBody[0] << 24) + (msgBody[1] << 16) + (msgBody[2] << 8) + msgBody[3];
-                    int low = (msgBody[4] << 24) + (msgBody[5] << 16) + (msgBody[6] << 8) + msgBody[7];
+                    // The seconds are read big-endian as a signed int, so a value with the top bit
+                    // set turns negative.
+                    int high = (msgBody[2] << 24) + (msgBody[3] << 16) + (msgBody[4] << 8) + msgBody[5];
+                    int low = (msgBody[6] << 24) + (msgBody[7] << 16) + (msgBody[8] << 8) + msgBody[9];
                     // High counts seconds (1 s = 10,000,000 ticks) and low counts microseconds (1
                     // µs = 10 ticks); for example high=1 and low=5 give 10,000,050 ticks.
                     long value = (((long)high) * 10000 * 1000) + ((long)low * 10);
-                    // The ticks run from 0001-01-01; a negative or out-of-range value makes
-                    // DateTime throw.
-                    time = new DateTime(value, DateTimeKind.Utc);
+                    // The seconds count from 1970-01-01 UTC.
+                    time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddTicks(value);
                 }
                 return time;
             }
@@ -353,10 +353,10 @@ namespace ReaderAPI.Protocol.TORRARIO
                 // start report.
                 if (msgBody.Length >= 10)
                 {
-                    int high = (msgBody[0] << 24) + (msgBody[1] << 16) + (msgBody[2] << 8) + msgBody[3];
-                    int low = (msgBody[4] << 24) + (msgBody[5] << 16) + (msgBody[6] << 8) + msgBody[7];
+                    int high = (msgBody[2] << 24) + (msgBody[3] << 16) + (msgBody[4] << 8) + msgBody[5];
+                    int low = (msgBody[6] << 24) + (msgBody[7] << 16) + (msgBody[8] << 8) + msgBody[9];
                     long value = (((long)high) * 10000 * 1000) + ((long)low * 10);
-                    time = new DateTime(value, DateTimeKind.Utc);
+                    time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddTicks(value);
                 }
                 return time;
             }
@@ -379,7 +379,7 @@ namespace ReaderAPI.Protocol.TORRARIO
         /// <summary>
         /// 接收到的信息
         /// </summary>
-        public MsgGpiQuery.ReceivedInfo ReceivedMessage
+        public ReceivedInfo ReceivedMessage
         {
             get
             {
@@ -387,9 +387,7 @@ namespace ReaderAPI.Protocol.TORRARIO
                 {
                     return null;
                 }
-                // This returns the GPI status parser instead of the nested ReceivedInfo below, so
-                // GpiTriggerParam cannot be reached from here.
-                return new MsgGpiQuery.ReceivedInfo(msgBody);
+                return new ReceivedInfo(msgBody);
             }
         }
         /// <summary>

@@ -38,7 +38,7 @@ namespace ReaderAPI.Protocol.TORRARIO
                     String ret = "";
                     if (buff.Length >= 4)
                     {
-                        ret += ((buff[0] << 8) + buff[1]).ToString("X");
+                        ret += ((buff[0] << 8) + buff[1]).ToString("X") + ".";
                         String tempStr = ((buff[2] << 8) + buff[3]).ToString("X4");
                         for (int i = 0; i < tempStr.Length; i++)
                         {

@@ -97,15 +97,18 @@ namespace ReaderAPI.Protocol.TORRARIO
 
                 // While a single ReadTag is pending, tag frames go only to that read and never to
                 // OnTagDataReceived. The early return applies even when ev is already null, so
-                // frames in that window are dropped.
-                if (stInventory != null)
+                // frames in that window are dropped. ReadTag clears the slot and its event on its
+                // own thread, so each is read once here.
+                SingleTagInventoryInfo inventory = stInventory;
+                if (inventory != null)
                 {
-                    if (stInventory.ev != null)
+                    AutoResetEvent ev = inventory.ev;
+                    if (ev != null)
                     {
                         // TagData must be stored before Set, because the waiting thread reads it
                         // as soon as WaitOne returns.
-                        stInventory.TagData = data;
-                        stInventory.ev.Set();
+                        inventory.TagData = data;
+                        ev.Set();
                     }
                     return;
                 }
@@ -725,7 +728,7 @@ namespace ReaderAPI.Protocol.TORRARIO
         public IpParameter GetIpParameter(out string errStr)
         {
             errStr = "";
-            // A failed query returns empty parameters and leaves errStr empty.
+            // A failed query returns empty parameters with errStr set.
             IpParameter ipParam = new IpParameter();
             MsgIpParamQuery mipq = new MsgIpParamQuery();
             if (Send(mipq))
@@ -734,6 +737,10 @@ namespace ReaderAPI.Protocol.TORRARIO
                 ipParam.IP = ip.IP;
                 ipParam.Subnet = ip.Subnet;
                 ipParam.Gateway = ip.Gateway;
+            }
+            else
+            {
+                errStr = mipq.ErrInfo;
             }
 
             return ipParam;
@@ -787,10 +794,10 @@ namespace ReaderAPI.Protocol.TORRARIO
             else
             {
                 errStr = mka.ErrInfo;
+                return false;
             }
 
-            // Succeeds only when the reader echoes the same serial number. On a send failure rcvsn
-            // stays 0, so a request sent with serial number 0 also reports true.
+            // Succeeds only when the reader echoes the same serial number.
             return msgSerialNumber == rcvsn;
         }
 
