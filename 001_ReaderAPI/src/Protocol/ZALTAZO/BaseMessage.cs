@@ -90,16 +90,16 @@ namespace ReaderAPI.Protocol.ZALTAZO
             }
             set
             {
-                rxData = value;
-                // Only valid frames of this message's type are parsed; any other frame leaves
-                // the parsed fields unchanged, even though rxData is still kept. On RS485 the
-                // message ID carries the address in its low byte, below the type.
+                // Only valid frames of this message's type are taken; any other frame is not a
+                // reply, so the status stays Timeout rather than reading the request body as one.
+                // On RS485 the message ID carries the address in its low byte, below the type.
                 if (Common.Validate(value))
                 {
                     this.IsRS485 = Common.IsRS485(value);
 
                     if ((this.IsRS485 ? Common.GetMessageID(value) >> 8 : Common.GetMessageID(value)) == msgType)
                     {
+                        rxData = value;
                         if (this.IsRS485)
                         {
                             this.address = value[3];
@@ -140,8 +140,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
         {
             get
             {
-                // Any received data counts as Success, even when it was not parsed as a matching
-                // frame.
+                // Any reply taken (a valid frame of this type) counts as Success.
                 if (rxData != null)
                 {
                     statusCode = MsgStatusCode.Success;

@@ -75,13 +75,15 @@ namespace ReaderAPI.Protocol.ZALTAZO
                 // The two checks cover two stages of ReadTag. Before ReadTag clears the event, the
                 // first tag fills TagData and wakes the waiter. After the event is set to null,
                 // later tags in the 200 ms grace period are dropped instead of being raised as
-                // events.
-                if (stInventory != null)
+                // events. Each is read once, as ReadTag may clear it meanwhile.
+                SingleTagInventoryInfo st = stInventory;
+                if (st != null)
                 {
-                    if (stInventory.ev != null)
+                    AutoResetEvent ev = st.ev;
+                    if (ev != null)
                     {
-                        stInventory.TagData = rxdTagData;
-                        stInventory.ev.Set();
+                        st.TagData = rxdTagData;
+                        ev.Set();
                     }
                 }
                 else
@@ -253,10 +255,10 @@ namespace ReaderAPI.Protocol.ZALTAZO
             par.KillPassword = param.KillPassword;
             par.SelectTagParameter = param.SelectTagParameter;
             MsgKillTag msgConfig;
-            // is16Port is set once a power or capability query has shown 16 antennas; until then
-            // kill, lock, write and read use the single-byte antenna form. ScanEPC, ScanTID and
-            // TagInventory instead choose the form by antenna > 255.
-            if (is16Port)
+            // Kill, lock, write and read send the extended form once a power or capability query
+            // has shown 16 antennas, or when the mask names an antenna from 9 on (above 255), as
+            // ScanEPC, ScanTID and TagInventory do.
+            if (is16Port || param.Antenna > 255)
             {
                 // Example: Antenna 0x0301 gives exAntenna 0x03, while the base field holds 0x01.
                 ushort exAntenna = (ushort)(param.Antenna >> 8 & 0xffff);
@@ -289,7 +291,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
             par.SelectTagParameter = param.SelectTagParameter;
             par.AccessPassword = param.AccessPassword;
             MsgLockTag msgConfig;
-            if (is16Port)
+            if (is16Port || param.Antenna > 255)
             {
                 ushort exAntenna = (ushort)(param.Antenna >> 8 & 0xffff);
                 msgConfig = new MsgLockTag(par, exAntenna);
@@ -527,7 +529,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
             par.AccessPassword = param.AccessPassword;
             par.BlockWriteParameter = param.BlockWriteParameter;
             MsgWriteTag msgConfig;
-            if (is16Port)
+            if (is16Port || param.Antenna > 255)
             {
                 ushort exAntenna = (ushort)(param.Antenna >> 8 & 0xffff);
                 msgConfig = new MsgWriteTag(par, exAntenna);
@@ -582,8 +584,10 @@ namespace ReaderAPI.Protocol.ZALTAZO
                 rtInfo.Subnet = par.Subnet;
                 rtInfo.Gateway = par.Gateway;
             }
-            // Unlike the other queries, a failed send here leaves errStr empty. The returned
-            // object just has default fields.
+            else
+            {
+                errStr = msgQuery.ErrInfo;
+            }
             return rtInfo;
 
         }
@@ -615,7 +619,8 @@ namespace ReaderAPI.Protocol.ZALTAZO
         public bool KeepAlive(int msgSerialNumber, out string errStr)
         {
             errStr = "";
-            int msgSerialNumberRxd = 0;
+            // Starts unlike the request's number, so a failed send never matches.
+            int msgSerialNumberRxd = ~msgSerialNumber;
             MsgKeepAlive msgQuery = new MsgKeepAlive(msgSerialNumber);
             if (Send(msgQuery))
             {
@@ -625,9 +630,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
             {
                 errStr = msgQuery.ErrInfo;
             }
-            // Returns true only when the reply echoes the same serial number. A failed send leaves
-            // the received value at 0, so a request that used serial number 0 would still report
-            // success.
+            // Returns true only when the reply echoes the same serial number.
             return (msgSerialNumber == msgSerialNumberRxd);
         }
 
@@ -769,7 +772,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
 
 
 
-            if (is16Port)
+            if (is16Port || param.Antenna > 255)
             {
                 ushort exAntenna = (ushort)(param.Antenna >> 8 & 0xffff);
                 msgConfig = new MsgTagInventory(par, exAntenna);
@@ -813,13 +816,17 @@ namespace ReaderAPI.Protocol.ZALTAZO
         public EntityClass.FrequencyParameter GetFrequency(out string errStr)
         {
             errStr = "";
-            // If the band query fails, FCC is used silently and no error is reported; only a
-            // failed frequency query sets errStr and returns null.
+            // A failed band query leaves FCC and sets errStr; a failed frequency query sets
+            // errStr and returns null.
             EntityClass.FrequencyArea fa = EntityClass.FrequencyArea.FCC;
             MsgFrequencyBandQuery msgQueryBand = new MsgFrequencyBandQuery();
             if (Send(msgQueryBand))
             {
                 fa = msgQueryBand.ReceivedMessage.FrequencyBand;
+            }
+            else
+            {
+                errStr = msgQueryBand.ErrInfo;
             }
             EntityClass.FrequencyParameter freqParam = null;
             MsgFrequencyQuery msgQuery = new MsgFrequencyQuery();
