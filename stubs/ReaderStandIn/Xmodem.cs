@@ -492,7 +492,7 @@ namespace ReaderStandIn
         public string Name = "ReaderStandIn";
 
         /// <summary>
-        /// Two 2-byte words; ZALTAZO shows 0001 0203 as "10.2.0.3", TORRARIO as "1.0.2.0.3".
+        /// Two 2-byte words; ZALTAZO and TORRARIO show 0001 0203 as "1.0.2.0.3".
         /// </summary>
         public byte[] Version = { 0x00, 0x01, 0x02, 0x03 };
 

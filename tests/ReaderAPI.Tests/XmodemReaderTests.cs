@@ -26,42 +26,8 @@ namespace ReaderAPI.Tests
         {
             ReaderInfo info = reader.ReaderInfoQuery(out err);
             Assert.Equal("", err);
-            Assert.Equal(new object[] { "ReaderStandIn", "10.2.0.3" }, new object[] { info.Name, info.Version });
+            Assert.Equal(new object[] { "ReaderStandIn", "1.0.2.0.3" }, new object[] { info.Name, info.Version });
             Assert.InRange(info.PoweredOnTime, 0, 60);
-        }
-
-        [Fact]
-        public void TagAccessOnAntennaNineWithoutAPowerQuery()
-        {
-            tag(1).Antennas = 1u << 8;
-            Assert.True(reader.WriteTag(new WriteTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, WriteData = new byte[] { 1, 2 } }, out err), err);
-            Assert.Equal(new byte[] { 1, 2 }, reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, MemoryBankLen = 1 }, out err).UserData);
-            Assert.True(reader.LockTag(new LockTagParameter() { Antenna = 0x100, LockMemory = LockMemory.User, LockType = LockType.Lock }, out err), err);
-            Assert.True(reader.KillTag(new KillTagParameter() { Antenna = 0x100, KillPassword = tag(1).KillPassword }, out err), err);
-            Assert.True(tag(1).Killed);
-        }
-
-        /// <summary>
-        /// The device (on RS485) leaves the unaddressed requests unanswered.
-        /// </summary>
-        [Fact]
-        public void UnansweredIpQueryAndMisansweredUpgradeFail()
-        {
-            standIn.Sessions[0].Rs485 = true;
-            reader.GetIpParameter(out err);
-            Assert.Equal(ErrInfoList.ErrDictionary["FFF00"], err);
-            // An RS485 frame of type 0001 from address 0x10 (0x11) has the firmware (baseband)
-            // upgrade request's ID, 0110 (0111), but is no reply to it.
-            foreach (byte address in new byte[] { 0x10, 0x11 })
-            {
-                byte[] frame = { 0x5A, 0x20, 0x01, address, 0, 0 };
-                ushort crc = XmodemSession.Crc(frame.Skip(1));
-                Gate_CtrbUpdataAppPackage package = new Gate_CtrbUpdataAppPackage() { SerialNumber = 0, UpdataPackage = new byte[] { 0 } };
-                using (new Timer(_ => standIn.Sessions[0].Send(frame.Concat(new[] { (byte)(crc >> 8), (byte)crc }).ToArray()), null, 300, Timeout.Infinite))
-                {
-                    Assert.False(address == 0x10 ? reader.FirmwareUpgrade(package, out err) : reader.BasebandUpgrade(package, out err));
-                }
-            }
         }
     }
 
@@ -237,6 +203,40 @@ namespace ReaderAPI.Tests
             RxdTagData read = reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, MemoryBankLen = 1 }, out err);
             Assert.Equal(new byte[] { 1, 2 }, read.UserData);
             Assert.Equal(9, read.Antenna);
+        }
+
+        [Fact]
+        public void TagAccessOnAntennaNineWithoutAPowerQuery()
+        {
+            tag(1).Antennas = 1u << 8;
+            Assert.True(reader.WriteTag(new WriteTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, WriteData = new byte[] { 1, 2 } }, out err), err);
+            Assert.Equal(new byte[] { 1, 2 }, reader.ReadTag(new ReadTagParameter() { Antenna = 0x100, MemoryBank = MemoryBank.UserMemory, MemoryBankLen = 1 }, out err).UserData);
+            Assert.True(reader.LockTag(new LockTagParameter() { Antenna = 0x100, LockMemory = LockMemory.User, LockType = LockType.Lock }, out err), err);
+            Assert.True(reader.KillTag(new KillTagParameter() { Antenna = 0x100, KillPassword = tag(1).KillPassword }, out err), err);
+            Assert.True(tag(1).Killed);
+        }
+
+        /// <summary>
+        /// The device (on RS485) leaves the unaddressed requests unanswered.
+        /// </summary>
+        [Fact]
+        public void UnansweredIpQueryAndMisansweredUpgradeFail()
+        {
+            standIn.Sessions[0].Rs485 = true;
+            reader.GetIpParameter(out err);
+            Assert.Equal(ErrInfoList.ErrDictionary["FFF00"], err);
+            // An RS485 frame of type 00TT from address LL has the ID of the firmware (baseband)
+            // upgrade request of type TTLL, but is no reply to it.
+            foreach (string message in new[] { "MsgFirmwareUpgrade", "MsgBasebandUpgrade" })
+            {
+                byte[] frame = new byte[] { 0x5A }.Concat(protocol == "TORRARIO" ? new byte[] { 0, 1 } : new byte[0]).Concat(new byte[] { 0x20, (byte)(codes[message] >> 8), (byte)codes[message], 0, 0 }).ToArray();
+                ushort crc = XmodemSession.Crc(frame.Skip(1));
+                Gate_CtrbUpdataAppPackage package = new Gate_CtrbUpdataAppPackage() { SerialNumber = 0, UpdataPackage = new byte[] { 0 } };
+                using (new Timer(_ => standIn.Sessions[0].Send(frame.Concat(new[] { (byte)(crc >> 8), (byte)crc }).ToArray()), null, 300, Timeout.Infinite))
+                {
+                    Assert.False(message == "MsgFirmwareUpgrade" ? reader.FirmwareUpgrade(package, out err) : reader.BasebandUpgrade(package, out err));
+                }
+            }
         }
 
         [Fact]

@@ -70,10 +70,8 @@ namespace ReaderAPI.Protocol.TORRARIO
             get { return rxData; }
             set
             {
-                rxData = value;
-                // rxData is stored even when the frame fails validation or belongs to another
-                // message type. StatusCode then reports Success while the body fields keep their
-                // old values.
+                // Only valid frames of this message's type are taken; any other frame is not a
+                // reply, so the status stays Timeout rather than reading the request body as one.
                 if (Common.Validate(value))
                 {
                     IsRS485 = Common.IsRS485(value);
@@ -81,6 +79,7 @@ namespace ReaderAPI.Protocol.TORRARIO
                     // type.
                     if ((IsRS485 ? Common.GetMessageID(value) >> 8 : Common.GetMessageID(value)) == this.msgType)
                     {
+                        rxData = value;
                         if (IsRS485)
                         {
                             this.address = value[5];
@@ -117,7 +116,7 @@ namespace ReaderAPI.Protocol.TORRARIO
         {
             get
             {
-                // Any received data, valid or not, counts as success here.
+                // Any reply taken (a valid frame of this type) counts as Success.
                 if (rxData != null)
                 {
                     statusCode = MsgStatusCode.Success;

@@ -75,9 +75,9 @@ namespace ReaderAPI.Protocol.TORRARIO
                 }
             }
 
-            // A keep-alive sent by the reader is sent back unchanged through base.Send, which
-            // skips the RS485 addressing done in this class's Send override. Processing continues
-            // afterwards, but a keep-alive frame is not also tag data.
+            // A keep-alive sent by the reader is sent back unchanged through base.Send; it keeps
+            // the received RS485 flag and address, which the check above matched to the port's.
+            // Processing continues afterwards, but a keep-alive frame is not also tag data.
             if (msg is MsgRxdKeepAlive)
             {
                 MsgRxdKeepAlive message = msg as MsgRxdKeepAlive;
@@ -338,14 +338,13 @@ namespace ReaderAPI.Protocol.TORRARIO
             killTagParameter.SelectTagParameter = param.SelectTagParameter;
 
             MsgKillTag msgKillTag;
-            // is16Port stays false until a power or capability query has reported 16 or more
-            // antennas, so call one of those first when the reader has extended antennas.
-            if (is16Port)
+            // The extended form is sent once a power or capability query has reported 16 or more
+            // antennas, or when the mask names an antenna from 9 on (above 255), as the scans do.
+            if (is16Port || param.Antenna > 255)
             {
                 // Antennas are split in two: the low 8 bits go into the parameter through the byte
                 // cast, and bits 8 to 23 go out as the extended target antenna. For example,
-                // antenna 0x0201 gives low byte 0x01 and target 0x0002. This path is taken only
-                // once is16Port has been set by GetPowerList or GetRfidCapability.
+                // antenna 0x0201 gives low byte 0x01 and target 0x0002.
                 ushort TargetAntenna1 = (ushort)((param.Antenna >> 8) & 0x0000FFFF);
 
                 msgKillTag = new MsgKillTag(killTagParameter, TargetAntenna1);
@@ -384,7 +383,7 @@ namespace ReaderAPI.Protocol.TORRARIO
             lockTagParameter.SelectTagParameter = param.SelectTagParameter;
             lockTagParameter.AccessPassword = param.AccessPassword;
             MsgLockTag msgLockTag;
-            if (is16Port)
+            if (is16Port || param.Antenna > 255)
             {
                 // Same split as in KillTag: the low byte is the antenna field and bits 8 to 23 are
                 // the extended target antenna.
@@ -429,9 +428,9 @@ namespace ReaderAPI.Protocol.TORRARIO
 
 
             MsgTagInventory msgTagInventory;
-            // Unlike the tag operations, scanning chooses the extended form from the antenna value
-            // itself, not from is16Port. Any value above 255 sends bits 8 to 23 as the target
-            // antenna, so 0x0100 sends target 0x0001.
+            // Scanning chooses the extended form from the antenna value itself, not from is16Port.
+            // Any value above 255 sends bits 8 to 23 as the target antenna, so 0x0100 sends target
+            // 0x0001.
             if (antenna > 255)
             {
                 ushort TargetAntenna1 = (ushort)((antenna >> 8) & 0x0000FFFF);
@@ -672,9 +671,9 @@ namespace ReaderAPI.Protocol.TORRARIO
             writeTagParameter.BlockWriteParameter = param.BlockWriteParameter;
 
             MsgWriteTag msgWriteTag;
-            if (is16Port)
+            if (is16Port || param.Antenna > 255)
             {
-                // Same antenna split as in KillTag, gated on is16Port.
+                // Same antenna split as in KillTag.
                 ushort TargetAntenna1 = (ushort)((param.Antenna >> 8) & 0x0000FFFF);
                 msgWriteTag = new MsgWriteTag(writeTagParameter, TargetAntenna1);
             }
@@ -954,7 +953,7 @@ namespace ReaderAPI.Protocol.TORRARIO
                 default: break;
             }
             MsgTagInventory mti;
-            if (is16Port)
+            if (is16Port || param.Antenna > 255)
             {
                 ushort TargetAntenna1 = (ushort)((param.Antenna >> 8) & 0x0000FFFF);
                 mti = new MsgTagInventory(scanTagParameter, TargetAntenna1);
@@ -1018,13 +1017,17 @@ namespace ReaderAPI.Protocol.TORRARIO
         public FrequencyParameter GetFrequency(out string errStr)
         {
             errStr = "";
-            // If the band query fails, FCC is used as the band and no error is reported. Only a
-            // failure of the frequency query sets errStr and returns null.
+            // A failed band query leaves FCC and sets errStr; a failed frequency query sets
+            // errStr and returns null.
             FrequencyArea curBand = FrequencyArea.FCC;
             MsgFrequencyBandQuery mfgq = new MsgFrequencyBandQuery();
             if (Send(mfgq))
             {
                 curBand = mfgq.ReceivedMessage.FrequencyBand;
+            }
+            else
+            {
+                errStr = mfgq.ErrInfo;
             }
 
             FrequencyParameter freqParam = null;

@@ -31,7 +31,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
 
             /// <summary>
             /// The first word in hex, then each hex digit of the second, dotted: 0001 0203 gives
-            /// "10.2.0.3".
+            /// "1.0.2.0.3".
             /// </summary>
             public String Version
             {
@@ -40,7 +40,7 @@ namespace ReaderAPI.Protocol.ZALTAZO
                     String ret = "";
                     if (buff.Length >= 4)
                     {
-                        ret += ((buff[0] << 8) + buff[1]).ToString("X");
+                        ret += ((buff[0] << 8) + buff[1]).ToString("X") + ".";
                         foreach (char digit in ((buff[2] << 8) + buff[3]).ToString("X4"))
                         {
                             ret += digit + ".";
